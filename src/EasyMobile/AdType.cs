@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace EasyMobile
+{
+    /// <summary>
+    /// Identifies which ad format an event refers to.
+    /// </summary>
+    public enum AdType
+    {
+    	Banner,
+    	Interstitial,
+    	Rewarded
+    }
+}
