@@ -1,0 +1,200 @@
+// Stand-in for Unity's engine: GameObject, Component, Behaviour, MonoBehaviour.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool activeSelfField = true;
+        internal bool isAsset;            // a prefab root (or a Resources placeholder): not in the scene
+        internal readonly long serial;    // creation order
+        Transform transformField;
+        string tagField = "Untagged";
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, false) { }
+        public GameObject(string name, params Type[] components) : this(name, components.Contains(typeof(RectTransform)))
+        {
+            foreach (var t in components) if (t != typeof(Transform) && t != typeof(RectTransform)) AddComponent(t);
+        }
+        internal GameObject(string name, bool rect)
+        {
+            this.name = name;
+            serial = Player.Register(this);
+            var tr = rect ? new RectTransform() : new Transform();
+            transformField = tr;
+            tr.gameObjectField = this;
+            components.Add(tr);
+        }
+
+        public Transform transform => transformField;
+        public GameObject gameObject => this;
+        public int layer { get; set; }
+        public string tag
+        {
+            get => tagField;
+            set => tagField = string.IsNullOrEmpty(value) ? "Untagged" : value;
+        }
+        public bool CompareTag(string t) => tagField == t;
+
+        public bool activeSelf => activeSelfField;
+        public bool activeInHierarchy
+        {
+            get
+            {
+                for (Transform t = transformField; t != null; t = t.parentField)
+                    if (!t.gameObjectField.activeSelfField) return false;
+                return true;
+            }
+        }
+
+        // In the scene: alive and not part of an asset (prefab) hierarchy.
+        internal bool inScene => !destroyed && !transformField.root.gameObjectField.isAsset;
+
+        public void SetActive(bool value)
+        {
+            if (activeSelfField == value) return;
+            activeSelfField = value;
+            Player.RefreshTree(this);
+        }
+
+        internal void AttachComponent(Component c)
+        {
+            c.gameObjectField = this;
+            components.Add(c);
+            if (c is MonoBehaviour mb) Player.RegisterBehaviour(mb);
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            if (type == typeof(RectTransform))
+            {
+                if (!(transformField is RectTransform)) transformField = transformField.BecomeRect();
+                return transformField;
+            }
+            if (type == typeof(Transform)) return transformField;
+            foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (req.m_Type0 != null && GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
+            var c = (Component)Activator.CreateInstance(type);
+            AttachComponent(c);
+            Player.Refresh(c);
+            return c;
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(Type type)
+        {
+            foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+        public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
+
+        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            if (!includeInactive && !activeInHierarchy) return default;
+            var own = GetComponent(typeof(T));
+            if (own != null) return (T)(object)own;
+            foreach (var child in transformField.children)
+            {
+                var r = child.gameObjectField.GetComponentInChildren<T>(includeInactive);
+                if (r != null) return r;
+            }
+            return default;
+        }
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var list = new List<T>();
+            Collect(this, includeInactive, list);
+            return list.ToArray();
+        }
+        static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
+        {
+            if (!includeInactive && !go.activeSelfField) return;
+            list.AddRange(go.GetComponents<T>());
+            foreach (var child in go.transformField.children) Collect(child.gameObjectField, includeInactive, list);
+        }
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transformField; t != null; t = t.parentField)
+            {
+                var c = t.gameObjectField.GetComponent(typeof(T));
+                if (c != null) return (T)(object)c;
+            }
+            return default;
+        }
+
+        // Active scene objects only.
+        public static GameObject Find(string name) =>
+            Player.LiveSceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        public static GameObject FindGameObjectWithTag(string tag) =>
+            Player.LiveSceneObjects().FirstOrDefault(g => g.tagField == tag && g.activeInHierarchy);
+        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+        public static GameObject[] FindGameObjectsWithTag(string tag) =>
+            Player.LiveSceneObjects().Where(g => g.tagField == tag && g.activeInHierarchy).ToArray();
+    }
+
+    public class Component : Object
+    {
+        internal GameObject gameObjectField;
+        public GameObject gameObject => gameObjectField;
+        public Transform transform => gameObjectField?.transform;
+        public override string name { get => gameObjectField != null ? gameObjectField.name : base.name; set { if (gameObjectField != null) gameObjectField.name = value; else base.name = value; } }
+        public string tag { get => gameObjectField.tag; set => gameObjectField.tag = value; }
+        public bool CompareTag(string t) => gameObjectField.CompareTag(t);
+
+        public T GetComponent<T>() => gameObjectField.GetComponent<T>();
+        public Component GetComponent(Type type) => gameObjectField.GetComponent(type);
+        public T[] GetComponents<T>() => gameObjectField.GetComponents<T>();
+        public T GetComponentInChildren<T>() => gameObjectField.GetComponentInChildren<T>();
+        public T GetComponentInChildren<T>(bool includeInactive) => gameObjectField.GetComponentInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>() => gameObjectField.GetComponentsInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectField.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>() => gameObjectField.GetComponentInParent<T>();
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool enabledField = true;
+        public bool enabled
+        {
+            get => enabledField;
+            set
+            {
+                if (enabledField == value) return;
+                enabledField = value;
+                OnEnabledChanged();
+                Player.Refresh(this);
+            }
+        }
+        internal virtual void OnEnabledChanged() { }
+        public bool isActiveAndEnabled => !destroyed && enabledField && gameObjectField != null && gameObjectField.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool awoken, enabledCalled, started;
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (routine == null) return null;
+            if (gameObjectField == null || !gameObjectField.activeInHierarchy || destroyed)
+            {
+                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                return null;
+            }
+            return Player.StartCoroutine(this, routine);
+        }
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
+        public void StopCoroutine(IEnumerator routine) => Player.StopCoroutines(this, routine);
+        public void StopAllCoroutines() => Player.StopCoroutines(this, null);
+
+        public static void print(object message) => Debug.Log(message);
+    }
+}
