@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine: the state-only components and assets (Camera, renderers, TextMesh, audio,
 // particles, animation), Resources and WWW. Nothing is drawn or played.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -87,12 +88,17 @@ namespace UnityEngine
 
     public static class Resources
     {
-        // Missing art: a blank placeholder of that name.
+        static readonly Dictionary<(Type, string), Object> loaded = new Dictionary<(Type, string), Object>();
+
+        // Missing art: a blank placeholder of that name, the same one on every load.
         public static T Load<T>(string path) where T : Object
         {
-            if (typeof(T) == typeof(GameObject)) return (T)(Object)new GameObject(path) { isAsset = true };
-            var o = (Object)Activator.CreateInstance(typeof(T));
-            o.name = path;
+            if (!loaded.TryGetValue((typeof(T), path), out var o))
+            {
+                o = typeof(T) == typeof(GameObject) ? new GameObject(path) { isAsset = true } : (Object)Activator.CreateInstance(typeof(T), true);
+                o.name = path;
+                loaded[(typeof(T), path)] = o;
+            }
             return (T)o;
         }
     }

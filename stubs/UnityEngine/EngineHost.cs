@@ -67,27 +67,29 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
-        static long serials;
         internal static int suspend;            // >0: no Awake/OnEnable/OnDisable (scene build, Instantiate)
         internal static Action builder;
         static bool reloadPending, quitPending, inFrame, runtimeInitDone;
         internal static bool quitted;
         internal static int frame;
-        static float fixedTime;
 
         internal static void Reset()
         {
-            foreach (var go in objects) go.destroyed = true;
+            foreach (var go in objects)
+            {
+                foreach (var c in go.components) c.destroyed = true;
+                go.destroyed = true;
+            }
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); destroys.Clear();
             Physics2D.Reset();
             Input.Reset();
             suspend = 0; builder = null;
             reloadPending = quitPending = inFrame = runtimeInitDone = quitted = false;
-            frame = 0; fixedTime = 0;
+            frame = 0;
             Time.timeScale = 1f; Time.time = 0f; Time.fixedDeltaTime = 0.02f;
         }
 
-        internal static long Register(GameObject go) { objects.Add(go); return serials++; }
+        internal static void Register(GameObject go) => objects.Add(go);
         internal static void RegisterBehaviour(MonoBehaviour mb) => behaviours.Add(mb);
 
         internal static IEnumerable<GameObject> LiveSceneObjects() => objects.Where(g => g.inScene);
@@ -112,6 +114,7 @@ namespace UnityEngine
         {
             foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
             {
+                if (!asm.GetReferencedAssemblies().Any(n => n.Name == "UnityEngine")) continue;
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
                 foreach (var t in types)
@@ -155,28 +158,26 @@ namespace UnityEngine
             foreach (var child in go.transform.children.ToList()) RefreshTree(child.gameObjectField);
         }
 
-        // Lifecycle methods are found by name, private ones and base classes' included.
+        // Lifecycle methods are found by name, private ones and base classes' included: a message
+        // with an argument (OnTriggerEnter2D ...) may also be declared without it.
         static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
-        internal static MethodInfo FindMethod(Type type, string name)
+        static MethodInfo FindMethod(Type type, string name, Type argType)
         {
             if (methodCache.TryGetValue((type, name), out var m)) return m;
-            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            for (Type t = type; t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
             {
-                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                     .Where(x => x.Name == name && !x.IsGenericMethod)
-                     .OrderByDescending(x => x.GetParameters().Length)
-                     .FirstOrDefault(x => x.GetParameters().Length <= 1);
-                if (m != null) break;
+                var candidates = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                                  .Where(x => x.Name == name && !x.IsGenericMethod).ToList();
+                m = candidates.FirstOrDefault(x => argType != null && x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsAssignableFrom(argType))
+                    ?? candidates.FirstOrDefault(x => x.GetParameters().Length == 0);
             }
             methodCache[(type, name)] = m;
             return m;
         }
 
-        internal static bool Has(MonoBehaviour b, string name) => FindMethod(b.GetType(), name) != null;
-
         internal static object Call(MonoBehaviour b, string name, object arg = null)
         {
-            var m = FindMethod(b.GetType(), name);
+            var m = FindMethod(b.GetType(), name, arg?.GetType());
             if (m == null) return null;
             return Invoke(b, m, m.GetParameters().Length == 1 ? new[] { arg } : null);
         }
@@ -207,15 +208,6 @@ namespace UnityEngine
                 if (Call(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
             }
 
-            // FixedUpdate at 1/fixedDeltaTime steps of scaled time.
-            fixedTime += Time.deltaTime;
-            while (fixedTime >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0)
-            {
-                fixedTime -= Time.fixedDeltaTime;
-                foreach (var b in behaviours.ToList())
-                    if (b.started && b.enabledCalled && !b.destroyed) Call(b, "FixedUpdate");
-            }
-
             foreach (var b in behaviours.ToList())
                 if (b.started && b.enabledCalled && !b.destroyed) Call(b, "Update");
 
@@ -238,7 +230,7 @@ namespace UnityEngine
             {
                 reloadPending = false;
                 foreach (var go in objects.ToList()) if (go.inScene && go.transform.parentField == null) DestroyNow(go);
-                objects.RemoveAll(g => g.destroyed);
+                objects.RemoveAll(g => g.destroyed || !g.inScene);
                 coroutines.Clear();
                 destroys.Clear();
                 Physics2D.Reset();
@@ -287,7 +279,6 @@ namespace UnityEngine
             if (c is MonoBehaviour b)
             {
                 if (b.enabledCalled) { b.enabledCalled = false; Call(b, "OnDisable"); }
-                if (b.awoken) Call(b, "OnDestroy");
                 StopCoroutines(b, null);
                 behaviours.Remove(b);
             }
@@ -340,6 +331,14 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
         }
 
+        // A coroutine waiting on one that ends goes on at once.
+        static void Finish(Coroutine co)
+        {
+            co.done = true;
+            foreach (var waiter in coroutines.ToList())
+                if (waiter.waitFor == co && !waiter.done) Step(waiter);
+        }
+
         // Runs the coroutine up to its next yield.
         static void Step(Coroutine co)
         {
@@ -354,7 +353,7 @@ namespace UnityEngine
                 if (!moved)
                 {
                     co.stack.Pop();
-                    if (co.stack.Count == 0) { co.done = true; return; }
+                    if (co.stack.Count == 0) { Finish(co); return; }
                     continue;
                 }
                 object y = top.Current;

@@ -11,7 +11,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfField = true;
         internal bool isAsset;            // a prefab root (or a Resources placeholder): not in the scene
-        internal readonly long serial;    // creation order
         Transform transformField;
         string tagField = "Untagged";
 
@@ -24,7 +23,7 @@ namespace UnityEngine
         internal GameObject(string name, bool rect)
         {
             this.name = name;
-            serial = Player.Register(this);
+            Player.Register(this);
             var tr = rect ? new RectTransform() : new Transform();
             transformField = tr;
             tr.gameObjectField = this;
@@ -80,7 +79,7 @@ namespace UnityEngine
             if (type == typeof(Transform)) return transformField;
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (req.m_Type0 != null && GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
-            var c = (Component)Activator.CreateInstance(type);
+            var c = (Component)Activator.CreateInstance(type, true);
             AttachComponent(c);
             Player.Refresh(c);
             return c;

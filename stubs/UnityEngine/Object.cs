@@ -55,7 +55,7 @@ namespace UnityEngine
             if (source == null)
             {
                 // Plain assets (Sprite, AudioClip ...): a member-wise copy.
-                var copyAsset = (Object)Activator.CreateInstance(original.GetType());
+                var copyAsset = (Object)Activator.CreateInstance(original.GetType(), true);
                 Cloner.CopyFields(original, copyAsset, new Dictionary<Object, Object>());
                 copyAsset.name = original.name + "(Clone)";
                 return (T)copyAsset;
@@ -112,7 +112,7 @@ namespace UnityEngine
             foreach (var c in src.components)
             {
                 if (c is Transform || c.destroyed) continue;
-                var nc = (Component)Activator.CreateInstance(c.GetType());
+                var nc = (Component)Activator.CreateInstance(c.GetType(), true);
                 if (c is Behaviour b) ((Behaviour)nc).enabledField = b.enabledField;
                 go.AttachComponent(nc);
                 map[c] = nc;
@@ -133,7 +133,7 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-                    if (f.IsNotSerialized) continue;
+                    if (f.IsNotSerialized || (!engineType && f.IsInitOnly)) continue;
                     f.SetValue(to, CopyValue(f.GetValue(from), map));
                 }
             }

@@ -108,6 +108,7 @@ namespace UnityEngine
         // Once per frame: pairs that newly overlap get OnTriggerEnter2D / OnCollisionEnter2D.
         internal static void Step()
         {
+            ignored.RemoveWhere(p => p.Item1.destroyed || p.Item2.destroyed);
             var cols = ActiveColliders();
             var boxes = cols.Select(c => c.bounds).ToArray();
             var bodies = cols.Select(c => c.attachedRigidbody).ToArray();

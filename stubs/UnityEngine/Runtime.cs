@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -135,8 +136,13 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine(message);
         public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
-        // As Unity's console shows it: "Type: message" and the stack.
-        public static void LogException(Exception e) => Console.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+        // As Unity's console shows it: "Type: message" and the script's stack (the reflection
+        // frames that called the script are left out).
+        public static void LogException(Exception e)
+        {
+            var lines = (e.StackTrace ?? "").Split('\n').TakeWhile(l => !l.Contains("System.Reflection."));
+            Console.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + string.Join("\n", lines).TrimEnd());
+        }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
