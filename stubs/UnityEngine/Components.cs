@@ -103,8 +103,7 @@ namespace UnityEngine
         }
     }
 
-    // Loads at once. "jar:file://ARCHIVE!/ENTRY" reads ENTRY inside ARCHIVE, which is a folder here;
-    // "file://PATH" reads a file.
+    // Loads at once. "jar:file://ARCHIVE!/ENTRY" reads ENTRY inside ARCHIVE, which is a folder here.
     public class WWW : IDisposable
     {
         public string url { get; }
@@ -123,7 +122,6 @@ namespace UnityEngine
                 int bang = rest.IndexOf("!/", StringComparison.Ordinal);
                 path = bang < 0 ? rest : Path.Combine(rest.Substring(0, bang), rest.Substring(bang + 2));
             }
-            else if (url.StartsWith("file://")) path = url.Substring("file://".Length);
             if (path != null && File.Exists(path)) bytes = File.ReadAllBytes(path);
             else { bytes = new byte[0]; error = "Couldn't open " + url; }
         }

@@ -32,13 +32,11 @@ namespace UnityEngine
 
         public Transform transform => transformField;
         public GameObject gameObject => this;
-        public int layer { get; set; }
         public string tag
         {
             get => tagField;
             set => tagField = string.IsNullOrEmpty(value) ? "Untagged" : value;
         }
-        public bool CompareTag(string t) => tagField == t;
 
         public bool activeSelf => activeSelfField;
         public bool activeInHierarchy
@@ -106,19 +104,6 @@ namespace UnityEngine
             }
             return default;
         }
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            var list = new List<T>();
-            Collect(this, includeInactive, list);
-            return list.ToArray();
-        }
-        static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
-        {
-            if (!includeInactive && !go.activeSelfField) return;
-            list.AddRange(go.GetComponents<T>());
-            foreach (var child in go.transformField.children) Collect(child.gameObjectField, includeInactive, list);
-        }
         public T GetComponentInParent<T>()
         {
             for (Transform t = transformField; t != null; t = t.parentField)
@@ -134,7 +119,6 @@ namespace UnityEngine
             Player.LiveSceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) =>
             Player.LiveSceneObjects().FirstOrDefault(g => g.tagField == tag && g.activeInHierarchy);
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             Player.LiveSceneObjects().Where(g => g.tagField == tag && g.activeInHierarchy).ToArray();
     }
@@ -146,15 +130,12 @@ namespace UnityEngine
         public Transform transform => gameObjectField?.transform;
         public override string name { get => gameObjectField != null ? gameObjectField.name : base.name; set { if (gameObjectField != null) gameObjectField.name = value; else base.name = value; } }
         public string tag { get => gameObjectField.tag; set => gameObjectField.tag = value; }
-        public bool CompareTag(string t) => gameObjectField.CompareTag(t);
 
         public T GetComponent<T>() => gameObjectField.GetComponent<T>();
         public Component GetComponent(Type type) => gameObjectField.GetComponent(type);
         public T[] GetComponents<T>() => gameObjectField.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObjectField.GetComponentInChildren<T>();
         public T GetComponentInChildren<T>(bool includeInactive) => gameObjectField.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>() => gameObjectField.GetComponentsInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectField.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => gameObjectField.GetComponentInParent<T>();
     }
 

@@ -102,7 +102,6 @@ namespace UnityEngine
             var go = new GameObject(src.name, src.transform is RectTransform);
             map[src] = go;
             go.tag = src.tag;
-            go.layer = src.layer;
             go.activeSelfField = src.activeSelfField;
             map[src.transform] = go.transform;
             go.transform.localScale = src.transform.localScale;

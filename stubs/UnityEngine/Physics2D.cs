@@ -14,13 +14,10 @@ namespace UnityEngine
         public Vector3 max => center + extents;
     }
 
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
-
     // No integration: bodies only move where scripts put them. A body makes its colliders report contacts.
     public class Rigidbody2D : Component
     {
-        public RigidbodyType2D bodyType { get; set; }
-        public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
+        public bool isKinematic { get; set; }
         public float gravityScale { get; set; } = 1f;
     }
 
@@ -67,7 +64,6 @@ namespace UnityEngine
     {
         public Collider2D collider { get; internal set; }
         public Collider2D otherCollider { get; internal set; }
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
         public Transform transform => collider.transform;
         public GameObject gameObject => collider.gameObject;
         public ContactPoint2D[] contacts { get; internal set; }
@@ -96,7 +92,6 @@ namespace UnityEngine
             if (ignore) { ignored.Add((a, b)); ignored.Add((b, a)); }
             else { ignored.Remove((a, b)); ignored.Remove((b, a)); }
         }
-        public static bool GetIgnoreCollision(Collider2D a, Collider2D b) => ignored.Contains((a, b));
 
         static List<Collider2D> ActiveColliders() =>
             Player.LiveSceneObjects().Where(g => g.activeInHierarchy)

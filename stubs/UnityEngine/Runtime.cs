@@ -28,15 +28,10 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        Menu = 319,
+        None = 0, Return = 13, Escape = 27, Space = 32,
     }
 
-    // Touches and keys come from EngineHost (Touch/Release/PressKey); the mouse mirrors touch 0,
-    // as Unity's touch-to-mouse simulation does.
+    // Touches and keys come from EngineHost (Touch/Release/PressKey).
     public static class Input
     {
         static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>(), frameKeys = new HashSet<KeyCode>();
@@ -97,10 +92,6 @@ namespace UnityEngine
             if (index < 0 || index >= count) throw new ArgumentException("Index out of bounds.");
             return current;
         }
-        public static Vector3 mousePosition => lastPos;
-        public static bool GetMouseButton(int button) => button == 0 && count > 0 && current.phase != TouchPhase.Ended;
-        public static bool GetMouseButtonDown(int button) => button == 0 && count > 0 && current.phase == TouchPhase.Began;
-        public static bool GetMouseButtonUp(int button) => button == 0 && count > 0 && current.phase == TouchPhase.Ended;
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
@@ -134,7 +125,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         // As Unity's console shows it: "Type: message" and the script's stack (the reflection
         // frames that called the script are left out).

@@ -61,9 +61,6 @@ namespace UnityEngine
             return cur;
         }
 
-        public void Translate(Vector3 translation) => position = position + translation;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-
         // AddComponent<RectTransform>: the object's Transform becomes a RectTransform in place.
         internal RectTransform BecomeRect()
         {
