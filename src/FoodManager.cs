@@ -144,7 +144,7 @@ public class FoodManager : MonoBehaviour
                 generateSpeedPower = false;
 
 
-                if (GameController._instance.gameType == ArcadeClassicType.ARCADE)
+                if (GameController._instance.gameType == GameController.GameType.Arcade)
                 {
                     // RandomList must not be empty. Its entries decide which powers Arcade can
                     // roll, and a repeated value raises that power's odds.

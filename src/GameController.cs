@@ -13,7 +13,8 @@ public class GameController : MonoBehaviour
     {
         MENU,
         GAME,
-        GAMEOVER
+        GAMEOVER,
+        PAUSE
     }
 
     public enum GameType

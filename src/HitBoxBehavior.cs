@@ -26,7 +26,7 @@ public class HitBoxBehavior : MonoBehaviour {
 		// owns the snake. Every later method dereferences SM without a null check.
 		SM = this.transform.GetComponentInParent<SnakeMovement> ();
 
-		if (GameController._instance.gameType == GameController.GameType.Mission) {
+		if (GameController._instance.gameType == GameController.GameType.Arcade) {
 			
 
 			// isMission2On becomes true if any active mission number equals 2. It is never reset
@@ -128,7 +128,7 @@ public class HitBoxBehavior : MonoBehaviour {
 				// Destroy is deferred to the end of the frame, so the rest of this method still
 				// runs with this object and its fields intact.
 				Destroy (gameObject);
-				if (GameController._instance.gameType == GameController.GameType.Mission) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade) {
 					// Mission mode: if either 2x pref is 1, the power rules below replace the
 					// normal tiered scoring. The boxLife and count bookkeeping is skipped in this
 					// case.
@@ -167,7 +167,7 @@ public class HitBoxBehavior : MonoBehaviour {
 						// boxLife counts hits on this block. The tiers below switch to bulk
 						// removal once it passes about 10.
 						collision.transform.GetComponent<AutoDestroy> ().boxLife += 1;
-						if (GameController._instance.gameType == GameController.GameType.Mission && isMission2On) {
+						if (GameController._instance.gameType == GameController.GameType.Arcade && isMission2On) {
 							// With mission 2 active, every normal block hit adds 1 to the saved
 							// TotalScore.
 							PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore", 0) + 1);
@@ -481,7 +481,7 @@ public class HitBoxBehavior : MonoBehaviour {
 					// With no power active, either mode falls through to the same tiered scoring
 					// as the mission branch.
 					collision.transform.GetComponent<AutoDestroy> ().boxLife += 1;
-					if (GameController._instance.gameType == GameController.GameType.Mission && isMission2On) {
+					if (GameController._instance.gameType == GameController.GameType.Arcade && isMission2On) {
 						PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore", 0) + 1);
 					}
 					// Like the mission path, segments are spent only in state GAME and with a
@@ -757,7 +757,7 @@ public class HitBoxBehavior : MonoBehaviour {
 			// Power pickups increment a per-mode saved count: the plain key in Mission, "_Endless"
 			// otherwise.
 			if (collision.transform.tag == "Dpower" && this.transform == SM.BodyParts [0]) {
-				if (GameController._instance.gameType == GameController.GameType.Mission) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade) {
 					PlayerPrefs.SetInt ("DPowerCount", PlayerPrefs.GetInt ("DPowerCount", 0) + 1);
 				} else {
 
@@ -765,7 +765,7 @@ public class HitBoxBehavior : MonoBehaviour {
 				}
 				// Mission-specific counters increase only in Mission mode and only while the
 				// matching DailyMission flag is set.
-				if (GameController._instance.gameType == GameController.GameType.Mission && DailyMission._instace.isMission8Activate) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instace.isMission8Activate) {
 					PlayerPrefs.SetInt ("Bombmission", PlayerPrefs.GetInt ("Bombmission", 0) + 1);
 				}
 				if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
@@ -784,7 +784,7 @@ public class HitBoxBehavior : MonoBehaviour {
 				UIManager._instace.purchaseDPower ();
 			}
 			if (collision.transform.tag == "Spower" && this.transform == SM.BodyParts [0]) {
-				if (GameController._instance.gameType == GameController.GameType.Mission) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade) {
 					PlayerPrefs.SetInt ("DestroyerPowerCount", PlayerPrefs.GetInt ("DestroyerPowerCount", 0) + 1);
 				} else {
 
@@ -806,13 +806,13 @@ public class HitBoxBehavior : MonoBehaviour {
 				UIManager._instace.purchaseDestroyerPower ();
 			}
 			if (collision.transform.tag == "Mpower" && this.transform == SM.BodyParts [0]) {
-				if (GameController._instance.gameType == GameController.GameType.Mission) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade) {
 					PlayerPrefs.SetInt ("MagnetPowerCount", PlayerPrefs.GetInt ("MagnetPowerCount", 0) + 1);
 				} else {
 
 					PlayerPrefs.SetInt ("MagnetPowerCount_Endless", PlayerPrefs.GetInt ("MagnetPowerCount_Endless", 0) + 1);
 				}
-				if (GameController._instance.gameType == GameController.GameType.Mission && DailyMission._instace.isMission5Activate) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instace.isMission5Activate) {
 					PlayerPrefs.SetInt ("Magnetmission", PlayerPrefs.GetInt ("Magnetmission", 0) + 1);
 				}
 				if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
@@ -829,13 +829,13 @@ public class HitBoxBehavior : MonoBehaviour {
 				UIManager._instace.purchaseMagnetPower ();
 			}
 			if (collision.transform.tag == "Speed" && this.transform == SM.BodyParts [0]) {
-				if (GameController._instance.gameType == GameController.GameType.Mission) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade) {
 					PlayerPrefs.SetInt ("2xSpeedPowerNo", PlayerPrefs.GetInt ("2xSpeedPowerNo", 0) + 1);
 				} else {
 
 					PlayerPrefs.SetInt ("2xSpeedPowerNo_Endless", PlayerPrefs.GetInt ("2xSpeedPowerNo_Endless", 0) + 1);
 				}
-				if (GameController._instance.gameType == GameController.GameType.Mission && DailyMission._instace.isMission6Activate) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instace.isMission6Activate) {
 					PlayerPrefs.SetInt ("Speedmission", PlayerPrefs.GetInt ("Speedmission", 0) + 1);
 				}
 				if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
@@ -852,13 +852,13 @@ public class HitBoxBehavior : MonoBehaviour {
 				UIManager._instace.purchase2xSpeedPower ();
 			}
 			if (collision.transform.tag == "Score" && this.transform == SM.BodyParts [0]) {
-				if (GameController._instance.gameType == GameController.GameType.Mission) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade) {
 					PlayerPrefs.SetInt ("2xScorePowerNo", PlayerPrefs.GetInt ("2xScorePowerNo", 0) + 1);
 				} else {
 
 					PlayerPrefs.SetInt ("2xScorePowerNo_Endless", PlayerPrefs.GetInt ("2xScorePowerNo_Endless", 0) + 1);
 				}
-				if (GameController._instance.gameType == GameController.GameType.Mission && DailyMission._instace.isMission7Activate) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instace.isMission7Activate) {
 					PlayerPrefs.SetInt ("Scoremission", PlayerPrefs.GetInt ("Scoremission", 0) + 1);
 				}
 				if (PlayerPrefs.GetInt ("Sound", 1) == 1) {

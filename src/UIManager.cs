@@ -198,7 +198,7 @@ public class UIManager : MonoBehaviour {
 	/// </summary>
 	public		void	purchaseMagnetPower()
 	{
-		if(GameController._instance.gameType ==  GameController.GameModes.CHALLENGE)
+		if(GameController._instance.gameType ==  GameController.GameType.Arcade)
 		{
 			if(PlayerPrefs.GetInt("MagnetPowerCount",0)>0 && PlayerPrefs.GetInt("MagnetPower",0)!=1)
 			{
@@ -218,7 +218,7 @@ public class UIManager : MonoBehaviour {
 	
 	public		void	purchaseDestroyerPower()
 	{
-		if(GameController._instance.gameType ==  GameController.GameModes.CHALLENGE)
+		if(GameController._instance.gameType ==  GameController.GameType.Arcade)
 		{
 			if(PlayerPrefs.GetInt("DestroyerPowerCount",0)>0 && PlayerPrefs.GetInt("2xSpeedPowerCount",0)!=1)
 			{
@@ -237,7 +237,7 @@ public class UIManager : MonoBehaviour {
 	}
 		public		void	purchase2xScorePower()
 	{
-		if(GameController._instance.gameType ==  GameController.GameModes.CHALLENGE)
+		if(GameController._instance.gameType ==  GameController.GameType.Arcade)
 		{
 			// Spends one stored use and marks the power active. The > 0 check keeps the count from
 			// going negative; for example, 3 uses become 2.
@@ -260,7 +260,7 @@ public class UIManager : MonoBehaviour {
 	}
 		public		void	purchase2xSpeedPower()
 	{
-		if(GameController._instance.gameType ==  GameController.GameModes.CHALLENGE)
+		if(GameController._instance.gameType ==  GameController.GameType.Arcade)
 		{
 			if(PlayerPrefs.GetInt("2xSpeedPowerNo",0)>0 && PlayerPrefs.GetInt("2xSpeedPowerCount",0)!=1)
 			{
@@ -285,7 +285,7 @@ public class UIManager : MonoBehaviour {
 	/// </summary>
 	public		void	purchaseDPower()
 	{
-		if(GameController._instance.gameType ==  GameController.GameModes.CHALLENGE)
+		if(GameController._instance.gameType ==  GameController.GameType.Arcade)
 		{
 			if(PlayerPrefs.GetInt("DPowerCount",0)>0)
 			{

@@ -1,0 +1,7 @@
+// Stand-in for Easy Mobile's AnimatedClip (a recorded GIF clip): only the type IClipPlayer names.
+namespace EasyMobile
+{
+    public class AnimatedClip
+    {
+    }
+}
