@@ -116,7 +116,7 @@ public static class Scene
         coins.tag = "santa";
         CircleCollider2D coinsCollider = coins.AddComponent<CircleCollider2D>();
         coinsCollider.isTrigger = true;
-        coinsCollider.radius = 0.2f;
+        coinsCollider.radius = 0.25f;      // as the diamond's, so both are picked up in one frame
 
         // ---------------- Canvases ----------------
         // Menu: header, mode buttons, popups.
@@ -142,7 +142,7 @@ public static class Scene
         Btn("ShopBtn", m, () => shopPopup.SetActive(true));
         GameObject questBadge = Badge("QuestBadge", Btn("QuestBtn", m, () => questPopup.SetActive(true)).transform);
         GameObject dailyBadge = Badge("DailyMissionBadge", Btn("DailyMissionBtn", m, () => dailyPopup.SetActive(true)).transform);
-        GameObject bonusBadge = Badge("DailyBonusBadge", Btn("DailyBonusBtn", m, bonus.getClaimDaily).transform);
+        GameObject bonusBadge = Img("DailyBonusBadge", Btn("DailyBonusBtn", m, bonus.getClaimDaily).transform, false).gameObject;
         Button musicBtn = Btn("MusicBtn", m, ui.soundMute);
         Button sfxBtn = Btn("SFXBtn", m, ui.SFXMute);
         Btn("LeaderboardBtn", m, ui.LeaderBoard);
@@ -197,7 +197,7 @@ public static class Scene
             Label("Shop" + itemNames[i] + "Price", itemObj.transform, goldPrices[i] + " gold " + diamondPrices[i] + " diamonds");
             item.LockImg = locks[i] = Img("Shop" + itemNames[i] + "Lock", itemObj.transform).gameObject;
         }
-        Button shopStart = Btn("ShopStartBtn", sp, () => tut.ClickTut("2"), () => gc.setGameType("Arcade"), gc.StartLoading);
+        Button shopStart = Btn("ShopStartBtn", sp, () => gc.setGameType("Arcade"), gc.StartLoading);
         Img("ShopStartHand", shopStart.transform, false);
         Button shopClose = Btn("ShopCloseBtn", sp, () => shopPopup.SetActive(false));
 
@@ -271,7 +271,7 @@ public static class Scene
         GameObject pauseScreen = Img("PauseScreen", g, false).gameObject;
         GameObject powerTut = Img("PowerTutorial", g, false).gameObject;
         Label("PowerTutorialText", powerTut.transform, "Tap a power to use it");
-        Btn("PowerTutorialOkBtn", powerTut.transform, () => powerTut.SetActive(false));
+        Btn("PowerTutorialOkBtn", powerTut.transform, () => tut.ClickTut("2"), () => powerTut.SetActive(false));
 
         GameObject pauseArcade = Img("PausePopupArcade", g, false).gameObject;
         Label("PausedText", pauseArcade.transform, "Paused");
@@ -406,6 +406,7 @@ public static class Scene
         gc.DiamondNo = diamondNo;
         gc.HomeScreenRatingNo = rankNo;
         gc.GameChallenge = challenge;
+        gc.RandomList = new System.Collections.Generic.List<int>();   // serialized, so never null
         gc.setMagnetTimer = 10;
         gc.setDestroyerTime = 10;
         gc.set2xSpeedTime = 10;
