@@ -22,13 +22,11 @@ public class AutoDestroy : MonoBehaviour
     public Color[] BoxColors;
     public int lifePerColor = 5;
 
-    private bool isDestroyed;
-
     void Update()
     {
-        if (life <= 0 && !isDestroyed)
+        // Destroy takes effect at the end of the frame, so this runs once.
+        if (life <= 0)
         {
-            isDestroyed = true;
             PlayerPrefs.SetInt("DestoyBoxNo", PlayerPrefs.GetInt("DestoyBoxNo", 0) + 1);
             GameController._instance.BM.BodyParts.Remove(transform);
             Destroy(gameObject);

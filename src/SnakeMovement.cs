@@ -79,17 +79,16 @@ public class SnakeMovement : MonoBehaviour
             GameObject[] bars = GameObject.FindGameObjectsWithTag("Bar");
             foreach (GameObject bar in bars)
             {
-                Vector2 barSize = bar.GetComponent<BoxCollider2D>().size;
-                Vector3 barPos = bar.transform.position;
-                if (headPos.y + radius > barPos.y - barSize.y / 2 && headPos.y - radius < barPos.y + barSize.y / 2)
+                Bounds barBounds = bar.GetComponent<Collider2D>().bounds;
+                if (headPos.y + radius > barBounds.min.y && headPos.y - radius < barBounds.max.y)
                 {
-                    if (headPos.x < barPos.x && x + radius > barPos.x - barSize.x / 2)
+                    if (headPos.x < barBounds.center.x && x + radius > barBounds.min.x)
                     {
-                        x = barPos.x - barSize.x / 2 - radius;
+                        x = barBounds.min.x - radius;
                     }
-                    if (headPos.x > barPos.x && x - radius < barPos.x + barSize.x / 2)
+                    if (headPos.x > barBounds.center.x && x - radius < barBounds.max.x)
                     {
-                        x = barPos.x + barSize.x / 2 + radius;
+                        x = barBounds.max.x + radius;
                     }
                 }
             }
