@@ -13,9 +13,17 @@ public static class Scene
     public static void Build()
     {
         // ---------------- Managers ----------------
-        // Awake and Start run in creation order. GameController comes first: its _instance, set in
-        // its Start, is read by the Start of DailyMission and of the snake parts, and by UIManager's
-        // score callbacks. MileStone, data and DailyMission set theirs in Awake.
+        // Awake, Start and Update run in creation order. The snake comes first, so that a run ends
+        // (SetGameover, in its Update) before GameController's Update reads a snake with no parts;
+        // its Start reads no other script. Then GameController: its _instance, set in its Start, is
+        // read by the Start of DailyMission and of the snake parts, and by UIManager's score
+        // callbacks. MileStone, data and DailyMission set theirs in Awake.
+        GameObject snake = Obj("Snake", null);
+        snake.tag = "SnakeManager";
+        snake.transform.position = new Vector3(0, -3, 0);
+        AudioSource snakeAudio = snake.AddComponent<AudioSource>();
+        snakeAudio.playOnAwake = false;
+        SnakeMovement sm = snake.AddComponent<SnakeMovement>();
         GameObject cameraObj = Obj("Main Camera", null);
         cameraObj.tag = "MainCamera";
         cameraObj.transform.position = new Vector3(0, 0, -10);
@@ -31,12 +39,6 @@ public static class Scene
         UIManager ui = uiObj.AddComponent<UIManager>();
         DailyMission dm = Obj("DailyMission", null).AddComponent<DailyMission>();
 
-        GameObject snake = Obj("Snake", null);
-        snake.tag = "SnakeManager";
-        snake.transform.position = new Vector3(0, -3, 0);
-        AudioSource snakeAudio = snake.AddComponent<AudioSource>();
-        snakeAudio.playOnAwake = false;
-        SnakeMovement sm = snake.AddComponent<SnakeMovement>();
         BlocksManager bm = Obj("BlocksManager", null).AddComponent<BlocksManager>();
         FoodManager fm = Obj("FoodManager", null).AddComponent<FoodManager>();
 
