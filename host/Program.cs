@@ -23,43 +23,56 @@ public static class Program
             if (args[i] == "--data") dataDir = args[++i];
             else if (args[i] == "--version") version = args[++i];
         }
+        Launch(dataDir, version);
+        string line;
+        while (!EngineHost.Quitted && (line = Console.ReadLine()) != null) Command(line);
+        PlayerPrefs.Save();
+    }
+
+    // Starts the player on the data folder and loads the scene; the tests start the game the same way.
+    public static void Launch(string dataDir, string version)
+    {
         // assets/db.db sits beside Host.exe.
         string exeDir = Path.GetDirectoryName(Path.GetFullPath(typeof(Program).Assembly.Location));
-
         EngineHost.Start(dataDir, exeDir, version);
         // Nothing in the game listens to the colour chooser; the host prints what it raises.
-        EasyMobile.Demo.ColorChooser.colorSelected += c => Debug.Log(string.Format(CultureInfo.InvariantCulture, "Colour chosen: RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", c.r, c.g, c.b, c.a));
+        EasyMobile.Demo.ColorChooser.colorSelected -= PrintColour;
+        EasyMobile.Demo.ColorChooser.colorSelected += PrintColour;
         EngineHost.LoadScene(Scene.Build);
+    }
 
-        string line;
-        while (!EngineHost.Quitted && (line = Console.ReadLine()) != null)
+    static void PrintColour(Color c)
+    {
+        Debug.Log(string.Format(CultureInfo.InvariantCulture, "Colour chosen: RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", c.r, c.g, c.b, c.a));
+    }
+
+    // Runs one typed command.
+    public static void Command(string line)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        string arg = words.Length > 1 ? words[1].Trim() : "";
+        try
         {
-            string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0) continue;
-            string arg = words.Length > 1 ? words[1].Trim() : "";
-            try
+            switch (words[0])
             {
-                switch (words[0])
-                {
-                    case "tap": Tap(arg); break;
-                    case "touch": EngineHost.Touch(float.Parse(arg, CultureInfo.InvariantCulture)); break;
-                    case "release": EngineHost.Release(); break;
-                    case "key":
-                        EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg));
-                        EngineHost.RunFrame();
-                        break;
-                    case "wait": EngineHost.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
-                    case "show": Show(); break;
-                    case "quit": Application.Quit(); break;
-                    default: Console.WriteLine("Unknown command: " + line); break;
-                }
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);
+                case "tap": Tap(arg); break;
+                case "touch": EngineHost.Touch(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+                case "release": EngineHost.Release(); break;
+                case "key":
+                    EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg));
+                    EngineHost.RunFrame();
+                    break;
+                case "wait": EngineHost.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+                case "show": Show(); break;
+                case "quit": Application.Quit(); break;
+                default: Console.WriteLine("Unknown command: " + line); break;
             }
         }
-        PlayerPrefs.Save();
+        catch (Exception e)
+        {
+            Debug.LogException(e);
+        }
     }
 
     // A click as the player makes it: a Button counts when it and the canvas groups above it are

@@ -200,22 +200,27 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Input.BeginFrame();
 
-            // Start, before a behaviour's first Update.
+            RunStarts();
+            foreach (var b in behaviours.ToList())
+                if (b.started && b.enabledCalled && !b.destroyed) Call(b, "Update");
+
+            ResumeCoroutines();
+            RunStarts();
+            Physics2D.Step();
+            EndOfFrame();
+            Input.EndFrame();
+            inFrame = false;
+        }
+
+        // Start, before a behaviour's first Update or physics message.
+        static void RunStarts()
+        {
             foreach (var b in behaviours.ToList())
             {
                 if (b.started || !b.enabledCalled || b.destroyed) continue;
                 b.started = true;
                 if (Call(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
             }
-
-            foreach (var b in behaviours.ToList())
-                if (b.started && b.enabledCalled && !b.destroyed) Call(b, "Update");
-
-            ResumeCoroutines();
-            Physics2D.Step();
-            EndOfFrame();
-            Input.EndFrame();
-            inFrame = false;
         }
 
         static void EndOfFrame()
@@ -366,6 +371,11 @@ namespace UnityEngine
                     case Coroutine other:
                         if (other.done) continue;
                         co.waitFor = other;
+                        co.yieldFrame = frame;
+                        return;
+                    case CustomYieldInstruction wait:
+                        // First asked after the next Update, as in Unity.
+                        co.stack.Push(wait);
                         co.yieldFrame = frame;
                         return;
                     case IEnumerator nested:
