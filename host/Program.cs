@@ -32,8 +32,9 @@ public static class Program
     // Starts the player on the data folder and loads the scene; the tests start the game the same way.
     public static void Launch(string dataDir, string version)
     {
-        // assets/db.db sits beside Host.exe.
-        string exeDir = Path.GetDirectoryName(Path.GetFullPath(typeof(Program).Assembly.Location));
+        // assets/db.db sits beside Host.exe (the app's base folder: a test runner's shadow copy of
+        // Host.exe has no assets beside it).
+        string exeDir = AppDomain.CurrentDomain.BaseDirectory;
         EngineHost.Start(dataDir, exeDir, version);
         // Nothing in the game listens to the colour chooser; the host prints what it raises.
         EasyMobile.Demo.ColorChooser.colorSelected -= PrintColour;
