@@ -54,6 +54,9 @@ public class SnakeMovement : MonoBehaviour
             // called once per run.
             if (BodyParts.Count == 0)
             {
+                // The last hit's points, scored after GameController's Update raised the best,
+                // count in the best score SetGameover shows, saves and reports.
+                GameController.BESTSCORE = System.Math.Max(GameController.BESTSCORE, GameController.SCORE);
                 GameController._instance.SetGameover();
                 return;
             }
