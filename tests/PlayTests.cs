@@ -67,7 +67,7 @@ public abstract class RunTest : GameTest
     // Spends every part on one strong block.
     protected void Die()
     {
-        Block(99);
+        Block(40);
         Until(() => State == GameController.GameState.GAMEOVER);
     }
 
@@ -184,10 +184,16 @@ public class PlayTests : RunTest
         return (Score - score, parts - Parts, box.life);
     }
 
+    // The tiers are written once for each mode.
     [Fact]
-    public void StrongBlocksGoInChunksAfterTenSingleHits()
+    public void StrongBlocksGoInChunksAfterTenSingleHitsInEndless() => Tiers("Endless");
+
+    [Fact]
+    public void StrongBlocksGoInChunksAfterTenSingleHitsInArcade() => Tiers("Arcade");
+
+    void Tiers(string mode)
     {
-        Start("Endless");
+        Start(mode);
         // 50 to 99: ten hits of one, then 10 a hit, for fewer parts when the snake is short;
         // under 10 left, the rest at once, for a part more.
         AutoDestroy box = Block(65);
