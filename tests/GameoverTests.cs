@@ -115,12 +115,15 @@ public class GameoverTests : RunTest
         Assert.Equal(GameController.GameState.GAME, State);      // and the restart went on
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("Snake").Length);
 
-        for (int end = 1; end <= 4; end++)
+        for (int end = 1; end <= 4; end++)      // rated: restart and home ask no more
         {
             Die();
             Do("tap RestartBtn", "wait 0.1");
             Assert.Null(GameObject.Find("RateUsCanvas"));
         }
-        Assert.Equal(GameController.GameState.GAME, State);
+        Assert.Equal(4, PlayerPrefs.GetInt("counter"));
+        Do("tap PauseBtn", "tap HomeBtn", "wait 0.1");
+        Assert.Null(GameObject.Find("RateUsCanvas"));
+        Assert.Equal(GameController.GameState.MENU, State);
     }
 }
