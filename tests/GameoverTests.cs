@@ -8,7 +8,7 @@ public class GameoverTests : RunTest
     public void TheRunEndsWhenNoPartIsLeftSavingTheBestScoreAndChargingRunningPowers()
     {
         Seed(() => PlayerPrefs.SetInt("MagnetPowerCount", 2));
-        Start("Arcade");
+        StartRun("Arcade");
         Do("tap MagnetBtn", "wait 0.1");
         Assert.Equal(1, PlayerPrefs.GetInt("MagnetPower"));
         Block(1, 3f, 2f);       // a block elsewhere on the board
@@ -34,7 +34,7 @@ public class GameoverTests : RunTest
     [Fact]
     public void AVideoContinuesTheRunOnceWithItsLengthRestored()
     {
-        Start("Endless");
+        StartRun("Endless");
         Die();
         Assert.NotNull(GameObject.Find("ContinueGoldBtn"));
         Do("wait 2");       // the countdown runs at half speed from 10
@@ -64,7 +64,7 @@ public class GameoverTests : RunTest
     public void GoldContinuesFor1500OrShowsNotEnoughMoney()
     {
         Seed(() => PlayerPrefs.SetInt("TotalGold", 1499));
-        Start("Arcade");
+        StartRun("Arcade");
         Die();
         Do("tap ContinueGoldBtn", "wait 0.6");
         Assert.NotNull(GameObject.Find("NotEnoughMoneyPopup"));
@@ -82,7 +82,7 @@ public class GameoverTests : RunTest
     [Fact]
     public void EveryFourthEndAsksForARatingUnlessRatedAndNotNowGoesOn()
     {
-        Start("Endless");
+        StartRun("Endless");
         for (int end = 1; end <= 3; end++)
         {
             Die();

@@ -25,7 +25,7 @@ public abstract class RunTest : GameTest
     protected static GameController.GameState State => GameController.gameState;
 
     // Launches and taps ArcadeBtn or EndlessBtn; the run is on after the loading second.
-    protected void Start(string mode, Action inspector = null)
+    protected void StartRun(string mode, Action inspector = null)
     {
         Launch();
         inspector?.Invoke();
@@ -64,7 +64,7 @@ public abstract class RunTest : GameTest
         Assert.NotEqual(before, Parts);
     }
 
-    // Spends every part on one strong block.
+    // Spends every part on a block stronger than the snake.
     protected void Die()
     {
         Block(40);
@@ -103,11 +103,13 @@ public class PlayTests : RunTest
     [Fact]
     public void SnakeClimbsFollowsATouchAndGrowsByTheFoodEaten()
     {
-        Start("Endless");
+        // The Inspector's speed-up period (5 s) made short.
+        StartRun("Endless", () => GameObject.Find("GameController").GetComponent<GameController>().timer = 0.5f);
         Assert.Null(GameObject.Find("ChallengePanel"));
-        float y0 = SM.BodyParts[0].position.y;
+        float y0 = SM.BodyParts[0].position.y, speed = SM.speed;
         Do("wait 0.5");
         Assert.InRange(SM.BodyParts[0].position.y - y0, 1.4f, 1.6f);
+        Assert.Equal(speed + 0.1f, SM.speed, 3);
         // The first food row, ahead of the head: steer onto one of its dots.
         FoodBehavior food = GameObject.FindGameObjectsWithTag("Food").Select(f => f.GetComponent<FoodBehavior>()).OrderBy(f => f.transform.position.y).First();
         float screenX = 360 + food.transform.position.x * 128;
@@ -124,7 +126,7 @@ public class PlayTests : RunTest
     [Fact]
     public void BlocksTakeAPartAPointAndVanishAtZeroWhileTheSmileyAndBackgroundReact()
     {
-        Start("Endless");
+        StartRun("Endless");
         Camera cam = Camera.main;
         Color earlier = cam.backgroundColor;
         SpriteRenderer face = SM.BodyParts[0].Find("Smily").GetComponent<SpriteRenderer>();
@@ -153,7 +155,7 @@ public class PlayTests : RunTest
     [Fact]
     public void PauseFreezesTheRunResumeGoesOnAndHomeReloadsTheMenu()
     {
-        Start("Arcade");
+        StartRun("Arcade");
         Do("tap PauseBtn");
         Assert.NotNull(GameObject.Find("PausePopupArcade"));
         float y = SM.BodyParts[0].position.y;
@@ -193,7 +195,7 @@ public class PlayTests : RunTest
 
     void Tiers(string mode)
     {
-        Start(mode);
+        StartRun(mode);
         // 50 to 99: ten hits of one, then 10 a hit, for fewer parts when the snake is short;
         // under 10 left, the rest at once, for a part more.
         AutoDestroy box = Block(65);

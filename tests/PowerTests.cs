@@ -28,7 +28,7 @@ public class PowerTests : RunTest
     [Fact]
     public void PickupsAddStockAndStartTheirPower()
     {
-        Start("Arcade");
+        StartRun("Arcade");
         FoodManager fm = GameObject.Find("FoodManager").GetComponent<FoodManager>();
         Take(fm.MPowerPrefab);
         Assert.Equal(1, Pref("MagnetPowerCount"));
@@ -80,7 +80,7 @@ public class PowerTests : RunTest
             PlayerPrefs.SetInt("2xScorePowerNo", 2);
             PlayerPrefs.SetInt("2xSpeedPowerNo", 1);
         });
-        Start("Arcade", () => Timers(1, 1, 1));
+        StartRun("Arcade", () => Timers(1, 1, 1));
         Assert.Equal("2", TextOf("MagnetCount"));
         Do("tap MagnetBtn", "tap ScoreBtn", "tap SpeedBtn");
         Do("tap MagnetBtn", "tap ScoreBtn", "tap SpeedBtn");      // no second start while on
@@ -114,7 +114,7 @@ public class PowerTests : RunTest
     public void TheBombClearsBlocksWithinFiveUnitsIntoTheScore()
     {
         Seed(() => PlayerPrefs.SetInt("DPowerCount", 2));
-        Start("Arcade");
+        StartRun("Arcade");
         AutoDestroy near = Block(3, 3f), side = Block(7, 4f, 1.2f), far = Block(9, 6f, -1.2f);
         Do("tap BombBtn", "wait 0.05");
         Assert.Equal(10, Score);
@@ -150,7 +150,7 @@ public class PowerTests : RunTest
             PlayerPrefs.SetInt("2xScorePowerNo", 1);
             PlayerPrefs.SetInt("2xSpeedPowerNo", 1);
         });
-        Start("Arcade", () => Timers(10, 1, 3));
+        StartRun("Arcade", () => Timers(10, 1, 3));
         Grow(6);
         Do("tap ScoreBtn");
         Assert.Equal((2L, 1, 2L), HitOnce(3));       // 2x score: two points a life
@@ -170,7 +170,7 @@ public class PowerTests : RunTest
             PlayerPrefs.SetInt("MagnetPowerCount_Endless", 1);
             PlayerPrefs.SetInt("2xScorePowerNo_Endless", 1);
         });
-        Start("Endless");
+        StartRun("Endless");
         Assert.Equal("1", TextOf("MagnetCount"));
         Assert.Equal("1", TextOf("ScoreCount"));
         Do("tap MagnetBtn", "tap ScoreBtn");
