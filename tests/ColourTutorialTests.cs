@@ -6,7 +6,6 @@ using Xunit;
 
 public class ColourTutorialTests : GameTest
 {
-    public ColourTutorialTests() => QuestTests.PutDatabaseBesideHost();
 
     static bool Active(string name) => GameObject.Find(name) != null;
 

@@ -5,7 +5,6 @@ using Xunit;
 
 public class DailyTests : GameTest
 {
-    public DailyTests() => QuestTests.PutDatabaseBesideHost();
 
     const string DateFormat = "yyyy-MM-dd'T'HH:mmzzz";
 

@@ -7,15 +7,6 @@ using Xunit;
 // A run started as the player starts it, with the few looks into the scene the checks need.
 public abstract class RunTest : GameTest
 {
-    static RunTest()
-    {
-        // Launch reads assets/db.db beside Host.exe; the test runner shadow-copies Host.exe alone.
-        string assets = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "assets");
-        Directory.CreateDirectory(assets);
-        if (!File.Exists(Path.Combine(assets, "db.db")))
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "assets", "db.db"), Path.Combine(assets, "db.db"));
-    }
-
     protected RunTest() => UnityEngine.Random.InitState(7);
 
     protected static GameController GC => GameController._instance;

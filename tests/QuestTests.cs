@@ -7,18 +7,6 @@ using Xunit;
 
 public class QuestTests : GameTest
 {
-    public QuestTests() => PutDatabaseBesideHost();
-
-    // xunit runs a shadow copy of Host.exe, where Program.Launch looks for assets/db.db; the build
-    // puts it beside the test dll only. Copy it to where the game will look.
-    internal static void PutDatabaseBesideHost()
-    {
-        string assets = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "assets");
-        if (File.Exists(Path.Combine(assets, "db.db"))) return;
-        Directory.CreateDirectory(assets);
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "assets", "db.db"), Path.Combine(assets, "db.db"));
-    }
-
     // A value from the player's copy of the mission database.
     string Db(string sql)
     {

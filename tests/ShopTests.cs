@@ -4,7 +4,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-    public ShopTests() => QuestTests.PutDatabaseBesideHost();
 
     // Job 8: an item spends its gold and diamond prices and adds one to its power; when either
     // currency falls short the not-enough-money popup opens and nothing is spent.
