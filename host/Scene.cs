@@ -55,7 +55,7 @@ public static class Scene
         Obj("NativeBanner", null).AddComponent<admobdemo>().adPosition = admobdemo.adPositionEnum.BOTTOM_CENTER;
         GameObject adsObj = Obj("GoogleAds", null);
         GoogleMobileAdsDemoScript ads = adsObj.AddComponent<GoogleMobileAdsDemoScript>();
-        GoogleMobileAdsDemoHandler purchases = adsObj.AddComponent<GoogleMobileAdsDemoHandler>();
+        adsObj.AddComponent<GoogleMobileAdsDemoHandler>();
 
         AudioSource music = Obj("Music", null).AddComponent<AudioSource>();
         music.loop = true;
@@ -360,7 +360,6 @@ public static class Scene
         Btn("InterstitialBtn", adp, ads.ShowInterstitial);
         Btn("LoadVideoBtn", adp, ads.RequestRewardBasedVideo);
         Btn("ShowVideoBtn", adp, ads.ShowRewardBasedVideo, () => Debug.Log("isReward: " + GameController._instance.isReward));
-        Btn("CheckPurchaseBtn", adp, () => Debug.Log("IsValidPurchase(android.test.purchased): " + purchases.IsValidPurchase("android.test.purchased")));
 
         bgMovement background = Obj("Background", null).AddComponent<bgMovement>();
         background.SnakeContainer = snake.transform;

@@ -55,9 +55,9 @@ public class ShareAdTests : GameTest
         Assert.Contains("Ad: rewarded video shown", Output);
         Assert.True(GameController._instance.isReward);
 
-        Do("tap CheckPurchaseBtn");
-        Assert.Contains("IsValidPurchase(android.test.purchased): True", Output);
+        // Nothing in the game asks for a purchase check; only this test's own calls do.
         GoogleMobileAdsDemoHandler purchases = GameObject.Find("GoogleAds").GetComponent<GoogleMobileAdsDemoHandler>();
+        Assert.True(purchases.IsValidPurchase("android.test.purchased"));
         Assert.False(purchases.IsValidPurchase("android.test.canceled"));
         Assert.False(purchases.IsValidPurchase("ANDROID.TEST.PURCHASED"));
         Assert.False(purchases.IsValidPurchase(null));
