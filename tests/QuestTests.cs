@@ -1,28 +1,12 @@
 using System;
-using System.IO;
-using Mono.Data.Sqlite;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class QuestTests : GameTest
 {
-    // A value from the player's copy of the mission database.
-    string Db(string sql)
-    {
-        using (var conn = new SqliteConnection("URI=file:" + Path.Combine(DataDir, "db.db")))
-        {
-            conn.Open();
-            using (var cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
-    }
-
-    // "checkComplete,claimBtn" of row id.
-    string Row(int id) => Db("SELECT checkComplete || ',' || claimBtn FROM MissionDetails WHERE id = " + id);
+    // checkComplete and claimBtn of row id, as two digits.
+    long Row(int id) => DatabaseTests.Scalar(DataDir, "SELECT checkComplete * 10 + claimBtn FROM MissionDetails WHERE id = " + id);
 
     static bool Active(string name) => GameObject.Find(name) != null;
 
@@ -97,11 +81,11 @@ public class QuestTests : GameTest
         Launch();
         Do("wait 1");
         Assert.False(Active("QuestCompleteBanner"));
-        Assert.Equal("0,0", Row(12));
+        Assert.Equal(0L, Row(12));
         Do("tap EndlessBtn", "wait 1.6");
         Assert.True(Active("QuestCompleteBanner"));
         Assert.Equal("QUEST COMPLETE", TextOf("QuestCompleteText"));
-        Assert.Equal("1,2", Row(12));
+        Assert.Equal(12L, Row(12));
         Do("wait 2");
         Assert.False(Active("QuestCompleteBanner"));
         Do("tap PauseBtn", "tap HomeBtn", "wait 0.1");
@@ -120,7 +104,7 @@ public class QuestTests : GameTest
         });
         Launch();
         Do("wait 0.1", "tap QuestBtn", "wait 0.6");
-        Assert.Equal("1,2", Row(3));
+        Assert.Equal(12L, Row(3));
         Assert.True(Active("QuestDone1"));
         Do("tap QuestClaim1", "wait 0.1");
         Assert.Equal(100, PlayerPrefs.GetInt("TotalGold"));
@@ -128,7 +112,7 @@ public class QuestTests : GameTest
         Assert.Equal(0.1f, PlayerPrefs.GetFloat("ranking"), 3);
         Assert.Equal(0.1f, GameObject.Find("RankBar").GetComponent<Image>().fillAmount, 3);
         Assert.True(Active("QuestClaimed1"));
-        Assert.Equal("1,3", Row(3));
+        Assert.Equal(13L, Row(3));
         Assert.Equal(0, PlayerPrefs.GetInt("rank"));
         Do("tap QuestClaim1", "wait 2.1");
         Assert.Equal(100, PlayerPrefs.GetInt("TotalGold"));
@@ -164,7 +148,7 @@ public class QuestTests : GameTest
         foreach (string key in new[] { "TotalScore", "DestoyBoxNo", "Diamond", "MissionBombPowerNo", "ButtonClaimClick" })
             Assert.Equal(0, PlayerPrefs.GetInt(key));
         Assert.Equal(0f, PlayerPrefs.GetFloat("playtime"));
-        Assert.Equal("0", Db("SELECT count(*) FROM MissionDetails WHERE checkComplete <> 0 OR claimBtn <> 0"));
+        Assert.Equal(0L, DatabaseTests.Scalar(DataDir, "SELECT count(*) FROM MissionDetails WHERE checkComplete <> 0 OR claimBtn <> 0"));
         // The cards start over on rank 2's goals.
         Assert.Equal("Make Total Score 75 Or More.", TextOf("QuestIntro1"));
         Assert.Equal("0/75", TextOf("Quest1Progress1"));
