@@ -10,12 +10,12 @@ using Xunit;
 public class DatabaseTests : GameTest
 {
     // The player's copy of the quest database (data folder/db.db), as the game keeps it.
-    public static void Install(string dataDir) =>
+    internal static void Install(string dataDir) =>
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "assets", "db.db"), Path.Combine(dataDir, "db.db"));
 
-    public static void Sql(string dataDir, string sql) => Scalar(dataDir, sql);
+    internal static void Sql(string dataDir, string sql) => Scalar(dataDir, sql);
 
-    public static long Scalar(string dataDir, string sql)
+    internal static long Scalar(string dataDir, string sql)
     {
         using (var conn = new SqliteConnection("URI=file:" + Path.Combine(dataDir, "db.db")))
         {
