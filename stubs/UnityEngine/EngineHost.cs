@@ -55,10 +55,6 @@ namespace UnityEngine
         public static void PressKey(KeyCode key) => Input.HostKey(key);
 
         public static IEnumerable<GameObject> SceneObjects => Player.LiveSceneObjects().ToList();
-
-        // Application.identifier and productName (Unity takes them from the build settings).
-        public static string Identifier { get => Application.identifier; set => Application.identifier = value; }
-        public static string ProductName { get => Application.productName; set => Application.productName = value; }
     }
 
     internal static class Player

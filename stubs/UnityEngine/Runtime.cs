@@ -101,8 +101,8 @@ namespace UnityEngine
         public static string persistentDataPath { get; internal set; } = "";
         public static string dataPath { get; internal set; } = "";
         public static string version { get; internal set; } = "";
-        public static string identifier { get; internal set; } = "com.example.game";
-        public static string productName { get; internal set; } = "Game";
+        public static string identifier { get; } = "com.example.game";
+        public static string productName { get; } = "Game";
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
 
         // There is one scene, index 0.
