@@ -319,7 +319,7 @@ public static class Scene
 
         GameObject rateUs = Img("RateUsCanvas", null, false).gameObject;
         Label("RateText", rateUs.transform, "Enjoying the game? Rate us!");
-        Btn("RateNowBtn", rateUs.transform, ui.RateUs, gc.notNowClickRating);
+        Btn("RateNowBtn", rateUs.transform, ui.RateUs);
         Btn("NotNowBtn", rateUs.transform, gc.notNowClickRating);
 
         GameObject notEnough = Img("NotEnoughMoneyPopup", null, false).gameObject;

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -87,21 +88,6 @@ public class GameoverTests : RunTest
         {
             Die();
             Assert.Equal(end, PlayerPrefs.GetInt("counter"));
-            Do("tap HomeBtn", "wait 0.1", "tap EndlessBtn", "wait 1.1");
-        }
-        Die();
-        Do("tap HomeBtn");
-        Assert.NotNull(GameObject.Find("RateUsCanvas"));
-        Assert.Null(GameObject.Find("GameOverCanvas"));
-        Assert.Equal(0, PlayerPrefs.GetInt("counter"));
-        Do("tap NotNowBtn", "wait 0.1");
-        Assert.Null(GameObject.Find("RateUsCanvas"));
-        Assert.Equal(GameController.GameState.MENU, State);
-
-        Do("tap EndlessBtn", "wait 1.1");
-        for (int end = 1; end <= 3; end++)
-        {
-            Die();
             Do("tap RestartBtn", "wait 0.1");
             Assert.Equal(GameController.GameState.GAME, State);
         }
@@ -109,12 +95,29 @@ public class GameoverTests : RunTest
         Do("tap RestartBtn");
         Assert.NotNull(GameObject.Find("RateUsCanvas"));
         Assert.Empty(GameObject.FindGameObjectsWithTag("Snake"));
-        Do("tap RateNowBtn", "wait 0.3");
-        Assert.Equal(1, PlayerPrefs.GetInt("Rate"));
-        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=", Output);
+        Do("tap NotNowBtn", "wait 0.1");
+        Assert.Null(GameObject.Find("RateUsCanvas"));
         Assert.Equal(GameController.GameState.GAME, State);      // and the restart went on
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("Snake").Length);
 
+        for (int end = 1; end <= 3; end++)
+        {
+            Die();
+            Do("tap HomeBtn", "wait 0.1", "tap EndlessBtn", "wait 1.1");
+        }
+        Die();
+        Do("tap HomeBtn");
+        Assert.NotNull(GameObject.Find("RateUsCanvas"));
+        Assert.Null(GameObject.Find("GameOverCanvas"));
+        Assert.Equal(0, PlayerPrefs.GetInt("counter"));
+        Do("tap RateNowBtn", "wait 0.3");
+        Assert.Equal(1, PlayerPrefs.GetInt("Rate"));
+        Assert.Single(Regex.Matches(Output, Regex.Escape("OpenURL: https://play.google.com/store/apps/details?id=")));
+        Do("tap NotNowBtn", "wait 0.1");
+        Assert.Null(GameObject.Find("RateUsCanvas"));
+        Assert.Equal(GameController.GameState.MENU, State);
+
+        Do("tap EndlessBtn", "wait 1.1");
         for (int end = 1; end <= 4; end++)      // rated: restart and home ask no more
         {
             Die();
