@@ -6,9 +6,6 @@ using Xunit;
 
 public class ColourTutorialTests : GameTest
 {
-
-    static bool Active(string name) => GameObject.Find(name) != null;
-
     static float StripX => GameObject.Find("ColourStrip").transform.localPosition.x;
 
     // Job 12: Next and Back slide the colour strip and save the colour at once, the buttons stop
@@ -43,8 +40,6 @@ public class ColourTutorialTests : GameTest
         GameObject food = GameObject.FindGameObjectsWithTag("Food").OrderBy(f => f.transform.position.y).Last();
         Assert.Equal(chosen, food.GetComponent<SpriteRenderer>().color);
     }
-
-    static bool Clickable(string name) => GameObject.Find(name).GetComponent<Button>().interactable;
 
     // Job 13: the first run hides the quest list behind a swipe hint and locks the quest screen
     // until the list is swiped; its start button ends the step (ClickTut "1") and opens the shop.

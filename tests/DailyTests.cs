@@ -5,10 +5,7 @@ using Xunit;
 
 public class DailyTests : GameTest
 {
-
     const string DateFormat = "yyyy-MM-dd'T'HH:mmzzz";
-
-    static bool Active(string name) => GameObject.Find(name) != null;
 
     static Image Slot(int no) => GameObject.Find("DailyClaim" + no).GetComponent<Image>();
 

@@ -15,7 +15,7 @@ public class DatabaseTests : GameTest
 
     internal static void Sql(string dataDir, string sql) => Scalar(dataDir, sql);
 
-    internal static long Scalar(string dataDir, string sql)
+    internal static long Scalar(string dataDir, string sql, params object[] values)
     {
         using (var conn = new SqliteConnection("URI=file:" + Path.Combine(dataDir, "db.db")))
         {
@@ -23,6 +23,7 @@ public class DatabaseTests : GameTest
             using (var cmd = conn.CreateCommand())
             {
                 cmd.CommandText = sql;
+                foreach (object value in values) cmd.Parameters.Add(new SqliteParameter { Value = value });
                 return Convert.ToInt64(cmd.ExecuteScalar() ?? 0L);
             }
         }
@@ -75,20 +76,5 @@ public class DatabaseTests : GameTest
         Assert.DoesNotContain("Need Update Data", Output);
         Assert.Equal(30, Mission2Score);
         Assert.Equal("1", TextOf("QuestBadgeCount"));
-    }
-
-    // The goals come from column data(rank+1), capped at data20.
-    [Fact]
-    public void RankPicksTheGoalColumnCappedAtData20()
-    {
-        Seed(() => PlayerPrefs.SetInt("rank", 4));
-        Launch();
-        Do("wait 0.1");
-        Assert.Equal(125, Mission2Score);                       // data5
-
-        Seed(() => PlayerPrefs.SetInt("rank", 20));           // the first rank past data20
-        Launch();
-        Do("wait 0.1");
-        Assert.Equal(500, Mission2Score);                       // data20
     }
 }

@@ -47,6 +47,10 @@ public abstract class GameTest : IDisposable
 
     protected static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
 
+    protected static bool Active(string name) => GameObject.Find(name) != null;
+
+    protected static bool Clickable(string name) => GameObject.Find(name).GetComponent<Button>().interactable;
+
     public void Dispose()
     {
         Console.SetOut(console);

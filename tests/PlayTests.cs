@@ -115,6 +115,16 @@ public class PlayTests : RunTest
     }
 
     [Fact]
+    public void ABarStopsTheHeadAtItsSide()
+    {
+        StartRun("Endless");
+        float x = SM.BodyParts[0].position.x;
+        Put(GC.BM.BarPrefab, 0f, x + 1);
+        Do("touch " + (360 + (x + 2) * 128), "wait 0.1");
+        Assert.Equal(x + 1 - 0.05f - SM.distanceBetweenParts / 2, SM.BodyParts[0].position.x, 3);
+    }
+
+    [Fact]
     public void BlocksTakeAPartAPointAndVanishAtZeroWhileTheSmileyAndBackgroundReact()
     {
         StartRun("Endless");

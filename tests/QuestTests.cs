@@ -6,11 +6,7 @@ using Xunit;
 public class QuestTests : GameTest
 {
     // checkComplete and claimBtn of row id, as two digits.
-    long Row(int id) => DatabaseTests.Scalar(DataDir, "SELECT checkComplete * 10 + claimBtn FROM MissionDetails WHERE id = " + id);
-
-    static bool Active(string name) => GameObject.Find(name) != null;
-
-    static bool Clickable(string name) => GameObject.Find(name).GetComponent<Button>().interactable;
+    long Row(int id) => DatabaseTests.Scalar(DataDir, "SELECT checkComplete * 10 + claimBtn FROM MissionDetails WHERE id = ?", id);
 
     // Job 9: the quest screen reads the rank's goals (column data1 at rank 0) and shows a card
     // for each quest that has one, with its saved progress; nothing is claimable yet.

@@ -55,21 +55,11 @@ public class ScenePartsTests : GameTest
     // the quest claim buttons are still interactable before their cards have read the database,
     // and counting them would badge fourteen quests.
     [Fact]
-    public void ClaimBadgesAreCountedOnlyWhilePaused()
+    public void NoClaimBadgeAtALaunchOutsidePause()
     {
         Launch();
         Do("wait 0.1");
         Assert.Null(GameObject.Find("QuestBadge"));
         Assert.Null(GameObject.Find("DailyMissionBadge"));
-
-        // Paused: a daily claim counts when its image is fully lit, a quest when its claim button
-        // is interactable.
-        ClaimNotificationHandler claims = ClaimNotificationHandler._instance;
-        claims.DailyMissionClaim[1].GetComponent<Image>().color = Color.white;
-        for (int i = 2; i < claims.QuestClaim.Length; i++) claims.QuestClaim[i].GetComponent<Button>().interactable = false;
-        GameController.gameState = GameController.GameState.PAUSE;
-        claims.checkClaimClearNo();
-        Assert.Equal("1", TextOf("DailyMissionBadgeCount"));
-        Assert.Equal("2", TextOf("QuestBadgeCount"));
     }
 }

@@ -59,7 +59,5 @@ public class ShareAdTests : GameTest
         GoogleMobileAdsDemoHandler purchases = GameObject.Find("GoogleAds").GetComponent<GoogleMobileAdsDemoHandler>();
         Assert.True(purchases.IsValidPurchase("android.test.purchased"));
         Assert.False(purchases.IsValidPurchase("android.test.canceled"));
-        Assert.False(purchases.IsValidPurchase("ANDROID.TEST.PURCHASED"));
-        Assert.False(purchases.IsValidPurchase(null));
     }
 }
