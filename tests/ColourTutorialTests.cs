@@ -65,7 +65,7 @@ public class ColourTutorialTests : GameTest
         Assert.True(Active("QuestContent"));
         Assert.True(Active("QuestStartHand"));
         Do("tap QuestStartBtn", "wait 0.1");
-        Assert.Equal("1", PlayerPrefs.GetString("Tut1"));
+        Assert.Equal("1", PlayerPrefs.GetString("Tut1", ""));
         Assert.False(Active("QuestPopup"));
         Assert.True(Active("ShopPopup"));
     }
@@ -95,7 +95,7 @@ public class ColourTutorialTests : GameTest
         Assert.Equal(GameController.GameState.GAME, GameController.gameState);
         Assert.True(Active("PowerTutorial"));
         Do("tap PowerTutorialOkBtn");
-        Assert.Equal("2", PlayerPrefs.GetString("Tut2"));
+        Assert.Equal("2", PlayerPrefs.GetString("Tut2", ""));
         Assert.False(Active("PowerTutorial"));
     }
 }

@@ -88,7 +88,7 @@ public class DailyTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("mission5"));
         Assert.Equal(1, PlayerPrefs.GetInt("DayChange"));
         Assert.Equal(1, PlayerPrefs.GetInt("DayChange1"));
-        Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("PlayDate")).Date);
+        Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("PlayDate", "")).Date);
         int min = PlayerPrefs.GetInt("missionMinScore"), max = PlayerPrefs.GetInt("missionMaxScore");
         Assert.InRange(min, 30, 49);
         Assert.InRange(max, 55, 69);
@@ -117,7 +117,7 @@ public class DailyTests : GameTest
         });
         Launch();
         Do("wait 0.1");
-        Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("PlayDate")).Date);
+        Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("PlayDate", "")).Date);
         int first = PlayerPrefs.GetInt("ChoosenMission"), second = PlayerPrefs.GetInt("ChoosenMission1");
         Assert.InRange(first, 2, 5);
         Assert.InRange(second, 2, 5);

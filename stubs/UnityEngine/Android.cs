@@ -6,13 +6,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
-        public string className { get; }
         // Each call made on this object: method name and arguments.
         public readonly List<KeyValuePair<string, object[]>> calls = new List<KeyValuePair<string, object[]>>();
 
-        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+        public AndroidJavaObject(string className, params object[] args) { }
 
         public void Call(string methodName, params object[] args)
         {
@@ -50,8 +49,6 @@ namespace UnityEngine
             }
             Console.WriteLine("startActivity: action " + action + ", type " + type + (extras.Count > 0 ? ", extras: " + string.Join("; ", extras) : ""));
         }
-
-        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

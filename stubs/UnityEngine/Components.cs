@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -27,10 +26,7 @@ namespace UnityEngine
         }
     }
 
-    public class Renderer : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
+    public class Renderer : Component { }
 
     public class SpriteRenderer : Renderer
     {
@@ -43,14 +39,9 @@ namespace UnityEngine
     public class TextMesh : Component
     {
         public string text { get; set; } = "";
-        public Color color { get; set; } = Color.white;
     }
 
-    public class AudioClip : Object
-    {
-        // Unity reads it from the sound data; here the creator sets it.
-        public float length { get; set; }
-    }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
@@ -66,9 +57,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class Animator : Behaviour { }
@@ -95,7 +85,7 @@ namespace UnityEngine
         {
             if (!loaded.TryGetValue((typeof(T), path), out var o))
             {
-                o = typeof(T) == typeof(GameObject) ? new GameObject(path) { isAsset = true } : (Object)Activator.CreateInstance(typeof(T), true);
+                o = (Object)Activator.CreateInstance(typeof(T), true);
                 o.name = path;
                 loaded[(typeof(T), path)] = o;
             }
@@ -104,17 +94,13 @@ namespace UnityEngine
     }
 
     // Loads at once. "jar:file://ARCHIVE!/ENTRY" reads ENTRY inside ARCHIVE, which is a folder here.
-    public class WWW : IDisposable
+    public class WWW
     {
-        public string url { get; }
         public byte[] bytes { get; }
-        public string error { get; }
         public bool isDone => true;
-        public string text => bytes == null ? "" : Encoding.UTF8.GetString(bytes);
 
         public WWW(string url)
         {
-            this.url = url;
             string path = null;
             if (url.StartsWith("jar:file://"))
             {
@@ -123,9 +109,7 @@ namespace UnityEngine
                 path = bang < 0 ? rest : Path.Combine(rest.Substring(0, bang), rest.Substring(bang + 2));
             }
             if (path != null && File.Exists(path)) bytes = File.ReadAllBytes(path);
-            else { bytes = new byte[0]; error = "Couldn't open " + url; }
+            else bytes = new byte[0];
         }
-
-        public void Dispose() { }
     }
 }

@@ -144,7 +144,7 @@ namespace UnityEngine
                 b.enabledCalled = false;
                 Call(b, "OnDisable");
             }
-            if (!active) StopCoroutines(b, null);
+            if (!active) StopCoroutines(b);
         }
 
         internal static void RefreshTree(GameObject go)
@@ -192,7 +192,6 @@ namespace UnityEngine
             if (quitted) return;
             inFrame = true;
             frame++;
-            Time.frameCount = frame;
             Time.time += Time.deltaTime;
             Input.BeginFrame();
 
@@ -280,7 +279,7 @@ namespace UnityEngine
             if (c is MonoBehaviour b)
             {
                 if (b.enabledCalled) { b.enabledCalled = false; Call(b, "OnDisable"); }
-                StopCoroutines(b, null);
+                StopCoroutines(b);
                 behaviours.Remove(b);
             }
             c.destroyed = true;
@@ -312,10 +311,10 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (var co in coroutines)
-                if (co.owner == (object)owner && (routine == null || co.root == routine)) co.done = true;
+                if (co.owner == (object)owner) co.done = true;
         }
 
         static void ResumeCoroutines()

@@ -14,12 +14,7 @@ namespace UnityEngine
         Transform transformField;
         string tagField = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
-        public GameObject(string name, params Type[] components) : this(name, components.Contains(typeof(RectTransform)))
-        {
-            foreach (var t in components) if (t != typeof(Transform) && t != typeof(RectTransform)) AddComponent(t);
-        }
         internal GameObject(string name, bool rect)
         {
             this.name = name;
@@ -91,19 +86,6 @@ namespace UnityEngine
         }
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
 
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy) return default;
-            var own = GetComponent(typeof(T));
-            if (own != null) return (T)(object)own;
-            foreach (var child in transformField.children)
-            {
-                var r = child.gameObjectField.GetComponentInChildren<T>(includeInactive);
-                if (r != null) return r;
-            }
-            return default;
-        }
         public T GetComponentInParent<T>()
         {
             for (Transform t = transformField; t != null; t = t.parentField)
@@ -132,10 +114,6 @@ namespace UnityEngine
         public string tag { get => gameObjectField.tag; set => gameObjectField.tag = value; }
 
         public T GetComponent<T>() => gameObjectField.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObjectField.GetComponent(type);
-        public T[] GetComponents<T>() => gameObjectField.GetComponents<T>();
-        public T GetComponentInChildren<T>() => gameObjectField.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => gameObjectField.GetComponentInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => gameObjectField.GetComponentInParent<T>();
     }
 
@@ -171,9 +149,6 @@ namespace UnityEngine
             }
             return Player.StartCoroutine(this, routine);
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine) => Player.StopCoroutines(this, routine);
-        public void StopAllCoroutines() => Player.StopCoroutines(this, null);
 
         public static void print(object message) => Debug.Log(message);
     }

@@ -22,7 +22,6 @@ namespace UnityEngine
             return ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public static implicit operator bool(Object o) => !IsNull(o);
         public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().FullName + ")";
@@ -35,20 +34,10 @@ namespace UnityEngine
             Player.QueueDestroy(obj, t);
         }
 
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, false, default, default, false);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
-        public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
-        {
-            if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            Vector3 pos = original is Component c ? c.transform.localPosition : original is GameObject g ? g.transform.localPosition : default;
-            if (instantiateInWorldSpace && original is Component c2) pos = c2.transform.position;
-            if (instantiateInWorldSpace && original is GameObject g2) pos = g2.transform.position;
-            return Instantiate(original, parent, true, pos, Quaternion.identity, !instantiateInWorldSpace);
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Instantiate(original, null, true, position, rotation, false);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => Instantiate(original, parent, true, position, rotation, false);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Instantiate(original, null, position);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => Instantiate(original, parent, position);
 
-        static T Instantiate<T>(T original, Transform parent, bool place, Vector3 position, Quaternion rotation, bool local) where T : Object
+        static T Instantiate<T>(T original, Transform parent, Vector3 position) where T : Object
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original is GameObject go ? go : original is Component comp ? comp.gameObject : null;
@@ -68,13 +57,7 @@ namespace UnityEngine
                 copy = Cloner.CloneHierarchy(source, map);
                 copy.name = source.name + "(Clone)";
                 if (parent != null) copy.transform.SetParent(parent, false);
-                if (place)
-                {
-                    if (local) copy.transform.localPosition = position;
-                    else copy.transform.position = position;
-                    copy.transform.rotation = rotation;
-                }
-                else copy.transform.position = source.transform.position;
+                copy.transform.position = position;
             }
             finally { Player.suspend--; }
             Player.RefreshTree(copy);
@@ -104,8 +87,6 @@ namespace UnityEngine
             go.tag = src.tag;
             go.activeSelfField = src.activeSelfField;
             map[src.transform] = go.transform;
-            go.transform.localScale = src.transform.localScale;
-            go.transform.rotation = src.transform.rotation;
             if (parent != null) go.transform.SetParent(parent, false);
             go.transform.localPosition = src.transform.localPosition;
             foreach (var c in src.components)
@@ -122,7 +103,7 @@ namespace UnityEngine
             return go;
         }
 
-        // Unity copies the serialized fields: for scripts the public ones and [SerializeField];
+        // Unity copies the serialized fields: for scripts the public ones;
         // for the engine's own components, their whole state.
         internal static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
@@ -131,7 +112,7 @@ namespace UnityEngine
                 bool engineType = t.Assembly == typeof(Object).Assembly;
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (!engineType && !f.IsPublic) continue;
                     if (f.IsNotSerialized || (!engineType && f.IsInitOnly)) continue;
                     f.SetValue(to, CopyValue(f.GetValue(from), map));
                 }
@@ -168,14 +149,10 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute { }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
-
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : Attribute
     {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public Vector3 center, extents;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-        public Vector3 size => extents * 2f;
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
     }
@@ -17,25 +16,21 @@ namespace UnityEngine
     // No integration: bodies only move where scripts put them. A body makes its colliders report contacts.
     public class Rigidbody2D : Component
     {
-        public bool isKinematic { get; set; }
         public float gravityScale { get; set; } = 1f;
     }
 
     public class Collider2D : Behaviour
     {
         public bool isTrigger { get; set; }
-        public Vector2 offset { get; set; }
         public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
         internal virtual Vector2 LocalSize => Vector2.zero;
-        // The collider's box in world space: position + offset, sized by the lossy scale.
+        // The collider's box in world space, around the position.
         public Bounds bounds
         {
             get
             {
-                Vector3 s = transform.lossyScale;
                 Vector2 size = LocalSize;
-                Vector3 c = transform.position + new Vector3(offset.x * s.x, offset.y * s.y, 0);
-                return new Bounds(c, new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0));
+                return new Bounds(transform.position, new Vector3(Math.Abs(size.x), Math.Abs(size.y), 0));
             }
         }
     }
@@ -55,15 +50,12 @@ namespace UnityEngine
     public struct ContactPoint2D
     {
         public Vector2 point { get; internal set; }
-        public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
     }
 
     // What OnCollisionEnter2D receives: the other object, as seen from the receiver.
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
         public Transform transform => collider.transform;
         public GameObject gameObject => collider.gameObject;
         public ContactPoint2D[] contacts { get; internal set; }
@@ -72,10 +64,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
-        public float distance { get; internal set; }
-        public Transform transform => collider != null ? collider.transform : null;
-        public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
     public static class Physics2D
@@ -85,12 +73,10 @@ namespace UnityEngine
 
         internal static void Reset() { ignored.Clear(); touching.Clear(); }
 
-        public static void IgnoreCollision(Collider2D a, Collider2D b) => IgnoreCollision(a, b, true);
-        public static void IgnoreCollision(Collider2D a, Collider2D b, bool ignore)
+        public static void IgnoreCollision(Collider2D a, Collider2D b)
         {
             if (a == null || b == null) return;
-            if (ignore) { ignored.Add((a, b)); ignored.Add((b, a)); }
-            else { ignored.Remove((a, b)); ignored.Remove((b, a)); }
+            ignored.Add((a, b)); ignored.Add((b, a));
         }
 
         static List<Collider2D> ActiveColliders() =>
@@ -133,17 +119,16 @@ namespace UnityEngine
                     Bounds ba = boxes[i], bb = boxes[j];
                     var point = new Vector2((Math.Max(ba.min.x, bb.min.x) + Math.Min(ba.max.x, bb.max.x)) / 2f,
                                             (Math.Max(ba.min.y, bb.min.y) + Math.Min(ba.max.y, bb.max.y)) / 2f);
-                    Send(a.gameObject, "OnCollisionEnter2D", MakeCollision(a, b, point));
-                    Send(b.gameObject, "OnCollisionEnter2D", MakeCollision(b, a, point));
+                    Send(a.gameObject, "OnCollisionEnter2D", MakeCollision(b, point));
+                    Send(b.gameObject, "OnCollisionEnter2D", MakeCollision(a, point));
                 }
             }
         }
 
-        static Collision2D MakeCollision(Collider2D self, Collider2D other, Vector2 point) => new Collision2D
+        static Collision2D MakeCollision(Collider2D other, Vector2 point) => new Collision2D
         {
             collider = other,
-            otherCollider = self,
-            contacts = new[] { new ContactPoint2D { point = point, collider = other, otherCollider = self } },
+            contacts = new[] { new ContactPoint2D { point = point } },
         };
 
         // Every script on the object gets the message (as in Unity, disabled ones too).
@@ -154,8 +139,7 @@ namespace UnityEngine
         }
 
         // The nearest collider along the ray (one the origin is inside counts at distance 0).
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity);
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
         {
             Vector2 d = direction.normalized;
             var best = new RaycastHit2D();
@@ -163,13 +147,13 @@ namespace UnityEngine
             foreach (var c in ActiveColliders())
             {
                 var b = c.bounds;
-                float tmin = 0f, tmax = distance;
+                float tmin = 0f, tmax = float.PositiveInfinity;
                 if (!Slab(origin.x, d.x, b.min.x, b.max.x, ref tmin, ref tmax)) continue;
                 if (!Slab(origin.y, d.y, b.min.y, b.max.y, ref tmin, ref tmax)) continue;
                 if (tmin < bestT)
                 {
                     bestT = tmin;
-                    best = new RaycastHit2D { collider = c, distance = tmin, point = origin + d * tmin };
+                    best = new RaycastHit2D { collider = c };
                 }
             }
             return best;

@@ -8,7 +8,7 @@ using System.Text;
 namespace UnityEngine
 {
     // File format, one pref a line: "int<TAB>key<TAB>value", "float<TAB>key<TAB>value" or
-    // "string<TAB>key<TAB>value" (backslash, tab and newline escaped as \\, \t, \n).
+    // "string<TAB>key<TAB>value".
     public static class PlayerPrefs
     {
         const string FileName = "PlayerPrefs.txt";
@@ -24,7 +24,7 @@ namespace UnityEngine
             {
                 var parts = line.Split('\t');
                 if (parts.Length != 3) continue;
-                string key = Unescape(parts[1]), value = Unescape(parts[2]);
+                string key = parts[1], value = parts[2];
                 switch (parts[0])
                 {
                     case "int": if (int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i)) prefs[key] = i; break;
@@ -42,26 +42,10 @@ namespace UnityEngine
             {
                 string type = kv.Value is int ? "int" : kv.Value is float ? "float" : "string";
                 string value = kv.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
-                sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(value)).Append('\n');
+                sb.Append(type).Append('\t').Append(kv.Key).Append('\t').Append(value).Append('\n');
             }
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllText(FilePath, sb.ToString(), new UTF8Encoding(false));
-        }
-
-        static string Escape(string s) => s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-        static string Unescape(string s)
-        {
-            var sb = new StringBuilder();
-            for (int i = 0; i < s.Length; i++)
-            {
-                if (s[i] == '\\' && i + 1 < s.Length)
-                {
-                    char c = s[++i];
-                    sb.Append(c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c);
-                }
-                else sb.Append(s[i]);
-            }
-            return sb.ToString();
         }
 
         // As in Unity, a key stored with another type reads as the default.
@@ -69,14 +53,12 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) => prefs.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key) => GetFloat(key, 0f);
         public static float GetFloat(string key, float defaultValue) => prefs.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 
         public static void SetInt(string key, int value) => prefs[key] = value;
         public static void SetFloat(string key, float value) => prefs[key] = value;
         public static void SetString(string key, string value) => prefs[key] = value ?? "";
 
-        public static bool HasKey(string key) => prefs.ContainsKey(key);
         public static void DeleteKey(string key) => prefs.Remove(key);
     }
 }

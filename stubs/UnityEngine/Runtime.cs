@@ -13,16 +13,13 @@ namespace UnityEngine
         public static float deltaTime => timeScale / 60f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float time { get; internal set; }
-        public static int frameCount { get; internal set; }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -64,16 +61,16 @@ namespace UnityEngine
             switch (hostState)
             {
                 case HostTouchState.Pressed:
-                    current = new Touch { fingerId = 0, position = pos, phase = TouchPhase.Began };
+                    current = new Touch { position = pos, phase = TouchPhase.Began };
                     count = 1;
                     hostState = HostTouchState.Held;
                     break;
                 case HostTouchState.Held:
-                    current = new Touch { fingerId = 0, position = pos, deltaPosition = pos - lastPos, phase = TouchPhase.Moved };
+                    current = new Touch { position = pos, phase = TouchPhase.Moved };
                     count = 1;
                     break;
                 case HostTouchState.Released:
-                    current = new Touch { fingerId = 0, position = lastPos, phase = TouchPhase.Ended };
+                    current = new Touch { position = lastPos, phase = TouchPhase.Ended };
                     count = 1;
                     hostState = HostTouchState.None;
                     break;
@@ -109,7 +106,6 @@ namespace UnityEngine
         public static int loadedLevel => 0;
         // Reloads the scene at the end of the frame: scene objects go, the scene builder runs again.
         public static void LoadLevel(int index) => Player.RequestReload();
-        public static void LoadLevel(string name) => Player.RequestReload();
 
         // OnApplicationQuit on the scene's scripts, PlayerPrefs saved, the loop ends (at the end of the frame).
         public static void Quit() => Player.RequestQuit();
@@ -141,13 +137,12 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator root;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal int yieldFrame = -1;
         internal float waitUntilTime;
         internal Coroutine waitFor;
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; root = routine; stack.Push(routine); }
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
     }
 
     // Scaled time.

@@ -10,8 +10,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
         // Each listener runs; an exception is printed (as Unity's console does) and the next one runs.
         public void Invoke()
         {
@@ -62,12 +60,7 @@ namespace UnityEngine.SocialPlatforms
 
 namespace UnityEngine.SceneManagement
 {
-    public static class SceneManager
-    {
-        // One scene: loading it reloads it at the end of the frame, like Application.LoadLevel.
-        public static void LoadScene(int sceneBuildIndex) => Application.LoadLevel(sceneBuildIndex);
-        public static void LoadScene(string sceneName) => Application.LoadLevel(sceneName);
-    }
+    public static class SceneManager { }
 }
 
 namespace UnityEngine.UI
