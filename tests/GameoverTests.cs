@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -112,7 +111,7 @@ public class GameoverTests : RunTest
         Assert.Equal(0, PlayerPrefs.GetInt("counter"));
         Do("tap RateNowBtn", "wait 0.3");
         Assert.Equal(1, PlayerPrefs.GetInt("Rate"));
-        Assert.Single(Regex.Matches(Output, Regex.Escape("OpenURL: https://play.google.com/store/apps/details?id=")));
+        Assert.Equal(1, Count("OpenURL: https://play.google.com/store/apps/details?id="));
         Do("tap NotNowBtn", "wait 0.1");
         Assert.Null(GameObject.Find("RateUsCanvas"));
         Assert.Equal(GameController.GameState.MENU, State);
