@@ -307,7 +307,6 @@ public static class Scene
         watch.watchVideoBtn = videoBtn;
         watch.remainingTime = Label("RemainingTime", videoBtn.transform, "10");
         watch.timeToDisapear = 10;
-        watch.baseValue = 10;
         GameObject videoLine = Img("VideoLine", o).gameObject;
         GameObject continueText = Label("ContinueText", o, "Continue?").gameObject;
         GameObject goldBtn = Btn("ContinueGoldBtn", o, gc.continoueGameGold).gameObject;

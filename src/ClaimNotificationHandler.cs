@@ -34,6 +34,9 @@ public class ClaimNotificationHandler : MonoBehaviour
         // Counting happens only while paused.
         if (GameController.gameState == GameController.GameState.PAUSE)
         {
+            // Recounted from zero on each call.
+            countDailyMission = 0;
+            countQuestMission = 0;
 
             for (int i = 0; i < DailyMissionClaim.Length; i++)
             {

@@ -53,9 +53,9 @@ public class DailyBonus : MonoBehaviour {
         DateTime curTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
 
         TimeDiff = curTime.Subtract(Last);
-        // Hours is only the hour part, 0 to 23, so a gap of one day and two hours reads 2.
+        // TotalHours counts whole days too, so a gap of one day and two hours reads 26.
         // canReadyReward stops this firing again until btnclick clears it.
-        if (TimeDiff.Hours >= 12 && PlayerPrefs.GetInt("canReadyReward", 0) == 0)
+        if (TimeDiff.TotalHours >= 12 && PlayerPrefs.GetInt("canReadyReward", 0) == 0)
         {
             isClaimed = true;
             Notification.SetActive(true);
@@ -63,13 +63,15 @@ public class DailyBonus : MonoBehaviour {
         }
 
         string time = string.Format("{0:D2}:{1:D2}:{2:D2}", Last.Hour, Last.Minute, Last.Second);
-        if(12 - TimeDiff.Hours >= 0 && 60 - TimeDiff.Seconds <= 0)
-            RewardTime.text = string.Format("{0:D2}:{1:D2}:{2:D2}", 12 - TimeDiff.Hours, 60 - TimeDiff.Minutes, 60 - TimeDiff.Seconds);
+        // The countdown shows the time left of the 12 hours until the reward is ready.
+        TimeSpan left = TimeSpan.FromHours(12) - TimeDiff;
+        if(left > TimeSpan.Zero)
+            RewardTime.text = string.Format("{0:D2}:{1:D2}:{2:D2}", left.Hours, left.Minutes, left.Seconds);
         else
             RewardTime.text = "Reward Now!!!";
 
-        // Elapsed time since the last claim, hour part only.
-        RewardTime1.text = string.Format("{0:D2}:{1:D2}:{2:D2}", TimeDiff.Hours, TimeDiff.Minutes, TimeDiff.Seconds);
+        // Elapsed time since the last claim, whole days counted in the hours.
+        RewardTime1.text = string.Format("{0:D2}:{1:D2}:{2:D2}", (int)TimeDiff.TotalHours, TimeDiff.Minutes, TimeDiff.Seconds);
     }
 
     public void getClaimDaily()

@@ -97,8 +97,9 @@ public class DailyChallengeClaim : MonoBehaviour, IPointerClickHandler
             TakeChallengeBtn1.gameObject.SetActive(false);
             gameObject.GetComponent<Image>().enabled = true;
 
+            // Dimmed like a claimed slot, so a tap can't claim it again.
             Color color = gameObject.GetComponent<Image>().color;
-            color.a = 1f;
+            color.a = 0.6f;
             gameObject.GetComponent<Image>().color = color;
             
             ClaimedRewardImg.SetActive(true);

@@ -66,18 +66,18 @@ public class DailyMission : MonoBehaviour {
 		PlayerPrefs.SetInt("DayChange1",1);
 
 		int max = 4 ; 
-		// Only an exact rank match widens the pool. The checks run in order, so the last matching
-		// milestone decides max, and any other rank keeps max at 4.
-		if(PlayerPrefs.GetInt("rank",0) == FM.openPowerAfterMilestone[0]) {
+		// Each milestone the rank has reached widens the pool. The checks run in order, so the
+		// highest milestone reached decides max, and a rank below them all keeps max at 4.
+		if(PlayerPrefs.GetInt("rank",0) >= FM.openPowerAfterMilestone[0]) {
 			max = 5;
 		}
-		if(PlayerPrefs.GetInt("rank",0) == FM.openPowerAfterMilestone[1]) {
+		if(PlayerPrefs.GetInt("rank",0) >= FM.openPowerAfterMilestone[1]) {
 			max = 6;
 		}
-		if(PlayerPrefs.GetInt("rank",0) == FM.openPowerAfterMilestone[2]) {
+		if(PlayerPrefs.GetInt("rank",0) >= FM.openPowerAfterMilestone[2]) {
 			max = 7;
 		}
-		if(PlayerPrefs.GetInt("rank",0) == FM.openPowerAfterMilestone[3]) {
+		if(PlayerPrefs.GetInt("rank",0) >= FM.openPowerAfterMilestone[3]) {
 			max = 10;
 		}
 
@@ -253,34 +253,33 @@ public class DailyMission : MonoBehaviour {
 			PlayerPrefs.SetInt("mission4", 4);
 			PlayerPrefs.SetInt("clickBtn4", 4);
 		}
-		// Exact equality: the counter must hit the target value precisely. It is reset to 0 on
+		// The counter completes the mission once it reaches the target. It is reset to 0 on
 		// completion so that the next assigned magnet mission starts counting from zero.
-		if (isMission5Activate == true && PlayerPrefs.GetInt("Magnetmission", 0) == noMagnetPower)
+		if (isMission5Activate == true && PlayerPrefs.GetInt("Magnetmission", 0) >= noMagnetPower)
 		{
 			isMission5Activate = false;
 			PlayerPrefs.SetInt("mission5", 5);
 			PlayerPrefs.SetInt("Magnetmission", 0);
 			PlayerPrefs.SetInt("clickBtn5", 5);
 		}
-		// Same exact-match rule and counter reset as the magnet mission, applied to the speed
-		// counter.
-		if (isMission6Activate == true && PlayerPrefs.GetInt("Speedmission", 0) == noSpeedPower)
+		// Same rule and counter reset as the magnet mission, applied to the speed counter.
+		if (isMission6Activate == true && PlayerPrefs.GetInt("Speedmission", 0) >= noSpeedPower)
 		{
 			isMission6Activate = false;
 			PlayerPrefs.SetInt("mission6", 6);
 			PlayerPrefs.SetInt("Speedmission", 0);
 			PlayerPrefs.SetInt("clickBtn6", 6);
 		}
-		// Same exact-match rule and counter reset, applied to the score-power counter.
-		if (isMission7Activate == true && PlayerPrefs.GetInt("Scoremission", 0) == noScorePower)
+		// Same rule and counter reset, applied to the score-power counter.
+		if (isMission7Activate == true && PlayerPrefs.GetInt("Scoremission", 0) >= noScorePower)
 		{
 			isMission7Activate = false;
 			PlayerPrefs.SetInt("mission7", 7);
 			PlayerPrefs.SetInt("Scoremission", 0);
 			PlayerPrefs.SetInt("clickBtn7", 7);
 		}
-		// Same exact-match rule and counter reset, applied to the bomb counter.
-		if (isMission8Activate == true && PlayerPrefs.GetInt("Bombmission", 0) == noBombPower)
+		// Same rule and counter reset, applied to the bomb counter.
+		if (isMission8Activate == true && PlayerPrefs.GetInt("Bombmission", 0) >= noBombPower)
 		{
 			isMission8Activate = false;
 			print("Mission Bomb Complete");
@@ -329,19 +328,19 @@ public class DailyMission : MonoBehaviour {
 			TakeChallengeBtn1.gameObject.SetActive(false);
 			TakeChallengeBtn2.gameObject.SetActive(false);
 
-			// Same pool rule as setFirstTimeMission: 4 by default, widened only when rank equals
-			// one of the four milestones exactly.
+			// Same pool rule as setFirstTimeMission: 4 by default, widened by each milestone the
+			// rank has reached.
 			int max = 4 ; 
-			if(PlayerPrefs.GetInt("rank",0) == FM.openPowerAfterMilestone[0]) {
+			if(PlayerPrefs.GetInt("rank",0) >= FM.openPowerAfterMilestone[0]) {
 				max = 5;
 			}
-			if(PlayerPrefs.GetInt("rank",0) == FM.openPowerAfterMilestone[1]) {
+			if(PlayerPrefs.GetInt("rank",0) >= FM.openPowerAfterMilestone[1]) {
 				max = 6;
 			}
-			if(PlayerPrefs.GetInt("rank",0) == FM.openPowerAfterMilestone[2]) {
+			if(PlayerPrefs.GetInt("rank",0) >= FM.openPowerAfterMilestone[2]) {
 				max = 7;
 			}
-			if(PlayerPrefs.GetInt("rank",0) == FM.openPowerAfterMilestone[3]) {
+			if(PlayerPrefs.GetInt("rank",0) >= FM.openPowerAfterMilestone[3]) {
 				max = 10;
 			}
 
@@ -966,13 +965,13 @@ public class DailyMission : MonoBehaviour {
 			{ //Activate x no of bomb powers {{bomb}}/{{no of bombs}}  
 				misssion1Intro.text = ("collect " + noBombPower + "no of Bomb Power").ToString();
 				filler1_1.gameObject.SetActive(true);
-				filler1_2.gameObject.SetActive(true);
+				filler1_2.gameObject.SetActive(false);
 				filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Bombmission", 0) / (float)PlayerPrefs.GetInt("missionBombNo", 0);
 				MissionInfo1_1Text.text = PlayerPrefs.GetInt("Bombmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionBombNo", score).ToString();
 
 				GameController._instance.missionIntro1.text = ("collect " + noBombPower + "no of Bomb Power").ToString();
 				GameController._instance.filler1_1.gameObject.SetActive(true);
-				GameController._instance.filler1_2.gameObject.SetActive(true);
+				GameController._instance.filler1_2.gameObject.SetActive(false);
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Bombmission", 0) / (float)PlayerPrefs.GetInt("missionBombNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Bombmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionBombNo", score).ToString();
 			}
@@ -1105,13 +1104,13 @@ public class DailyMission : MonoBehaviour {
 			{ //Activate x no of score stone power {{scoreStone}}/{{noofscorestone}} 
 				mission2Intro.text = ("collect " + noScorePower + "no of Score Power").ToString();
 				filler2_1.gameObject.SetActive(true);
-				filler2_2.gameObject.SetActive(true);
+				filler2_2.gameObject.SetActive(false);
 				filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Scoremission", 0) / (float)PlayerPrefs.GetInt("missionScoreNo", 0);
 				MissionInfo2_1Text.text = PlayerPrefs.GetInt("Scoremission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionScoreNo", score).ToString();
 
 				GameController._instance.missionIntro2.text = ("collect " + noScorePower + "no of Score Power").ToString();
 				GameController._instance.filler2_1.gameObject.SetActive(true);
-				GameController._instance.filler2_2.gameObject.SetActive(true);
+				GameController._instance.filler2_2.gameObject.SetActive(false);
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Scoremission", 0) / (float)PlayerPrefs.GetInt("missionScoreNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Scoremission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionScoreNo", score).ToString();
 			}

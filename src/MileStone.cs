@@ -51,8 +51,8 @@ public class MileStone : MonoBehaviour
         timer = PlayerPrefs.GetFloat("playtime", 0);
         setValueOnStart();
 
-        // Counts buttons left active by setValueOnStart. The count is only ever added to, so each
-        // call to Start through Refresh adds to the previous total.
+        // Counts buttons left active by setValueOnStart, from zero on each call through Refresh.
+        activeCardMission = 0;
         for (int i = 0; i < milestoneClaimButtons.Length; i++)
         {
             if (milestoneClaimButtons[i].gameObject.activeSelf)

@@ -47,6 +47,8 @@ public class WatchVideo : MonoBehaviour {
 	void OnEnable(){ 
 		watchVideoBtn.GetComponent<Image> ().fillAmount = 1;
 		remainingTime.text = "10";
+		// OnEnable runs before Start, so the first enable keeps the configured time as the base.
+		if (baseValue == 0) baseValue = timeToDisapear;
 		timeToDisapear = baseValue;
 	}
  

@@ -293,10 +293,9 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
         DailyMission._instace.EarningMoneyTextObject.SetActive(true);
         DailyMission._instace.EarningMoneyTextObject.GetComponent<Animator>().enabled = true;
-        // The stored gold always goes up by 60, while the popup shows ranking * 50, for example
-        // "+15" when ranking is 0.3.
-        PlayerPrefs.SetInt("TotalGold", PlayerPrefs.GetInt("TotalGold", 0) + 60);
-        DailyMission._instace.EarningMoneyTextObject.transform.GetChild(1).GetComponent<Text>().text = "+" +(ranking * 10 * 5).ToString();
+        // The stored gold and the popup both use the card's rewardCoin.
+        PlayerPrefs.SetInt("TotalGold", PlayerPrefs.GetInt("TotalGold", 0) + rewardCoin);
+        DailyMission._instace.EarningMoneyTextObject.transform.GetChild(1).GetComponent<Text>().text = "+" + rewardCoin.ToString();
         StartCoroutine(stopAnim());
 
         // The rank goes up when the bar fills, or when the number of claims equals the number of

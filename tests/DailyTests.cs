@@ -68,6 +68,11 @@ public class DailyTests : GameTest
         Do("tap DailyClaim1", "tap DailyMissionCloseBtn");
         Assert.Equal(60, PlayerPrefs.GetInt("TotalGold"));
         Assert.False(Active("DailyMissionBadge"));
+        Do("quit");
+        Launch();       // nor at the next launch
+        Do("wait 0.1", "tap DailyMissionBtn", "wait 0.1", "tap DailyClaim1");
+        Assert.True(Active("DailyClaimed1"));
+        Assert.Equal(60, PlayerPrefs.GetInt("TotalGold"));
     }
 
     // Job 10: the first launch picks two different missions from the rank's pool (rank 0: 2 to 4
@@ -98,12 +103,13 @@ public class DailyTests : GameTest
     }
 
     // Job 10: on a new day yesterday's missions, progress and claims are cleared and two new
-    // missions are picked.
+    // missions are picked, from the whole pool at a rank past the last power milestone.
     [Fact]
     public void ANewDayResetsTheMissions()
     {
         SeedTodaysMissions(() =>
         {
+            PlayerPrefs.SetInt("rank", 4);
             PlayerPrefs.SetString("PlayDate", DateTime.Now.AddDays(-1).ToString(DateFormat));
             PlayerPrefs.SetInt("mission10", 10);     // slot 1 done and claimed
             PlayerPrefs.SetInt("Rewarded1", 1);
@@ -112,13 +118,13 @@ public class DailyTests : GameTest
             PlayerPrefs.SetInt("DayChange", 0);
             PlayerPrefs.SetInt("DayChange1", 0);
         });
+        UnityEngine.Random.InitState(4);     // the draws are 9 and 7
         Launch();
         Do("wait 0.1");
         Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("PlayDate", "")).Date);
         int first = PlayerPrefs.GetInt("ChoosenMission"), second = PlayerPrefs.GetInt("ChoosenMission1");
-        Assert.InRange(first, 2, 5);
-        Assert.InRange(second, 2, 5);
-        Assert.NotEqual(first, second);
+        Assert.Equal(9, first);
+        Assert.Equal(7, second);
         Assert.Equal(1, PlayerPrefs.GetInt("mission" + first));
         Assert.Equal(1, PlayerPrefs.GetInt("mission" + second));
         Assert.Equal(0, PlayerPrefs.GetInt("mission10"));
@@ -132,8 +138,8 @@ public class DailyTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("TotalGold"));
     }
 
-    // The completion checks: a power mission completes when its count meets the goal and starts
-    // its count over; a die-in-range mission waits for a game over; the badge counts done
+    // The completion checks: a power mission completes when its count reaches or passes the goal
+    // and starts its count over; a die-in-range mission waits for a game over; the badge counts done
     // missions not yet rewarded.
     [Fact]
     public void CompletionChecksAndTheBadgeCount()
@@ -142,7 +148,7 @@ public class DailyTests : GameTest
         {
             PlayerPrefs.SetInt("ChoosenMission", 5);
             PlayerPrefs.SetInt("missionMagnetNo", 12);
-            PlayerPrefs.SetInt("Magnetmission", 12);
+            PlayerPrefs.SetInt("Magnetmission", 13);
             PlayerPrefs.SetInt("mission5", 1);
             PlayerPrefs.SetInt("ChoosenMission1", 6);     // done and rewarded
             PlayerPrefs.SetInt("mission6", 6);

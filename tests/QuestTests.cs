@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -88,7 +89,8 @@ public class QuestTests : GameTest
         Assert.Equal("1", TextOf("QuestBadgeCount"));
     }
 
-    // Job 9: claiming a completed quest gives 60 gold and the card's share of the rank bar, once.
+    // Job 9: claiming a completed quest gives the card's 60 gold, shown as earned, and its share of
+    // the rank bar, once.
     [Fact]
     public void ClaimingGivesGoldAndFillsTheRankBar()
     {
@@ -104,7 +106,7 @@ public class QuestTests : GameTest
         Assert.True(Active("QuestDone1"));
         Do("tap QuestClaim1", "wait 0.1");
         Assert.Equal(100, PlayerPrefs.GetInt("TotalGold"));
-        Assert.Equal("+5", TextOf("EarningText"));
+        Assert.Equal("+60", TextOf("EarningText"));
         Assert.Equal(0.1f, PlayerPrefs.GetFloat("ranking"), 3);
         Assert.Equal(0.1f, GameObject.Find("RankBar").GetComponent<Image>().fillAmount, 3);
         Assert.True(Active("QuestClaimed1"));
@@ -150,6 +152,7 @@ public class QuestTests : GameTest
         Assert.Equal("0/75", TextOf("Quest1Progress1"));
         Assert.False(Clickable("QuestClaim1"));
         Assert.False(Active("QuestClaimed1"));
+        Assert.Equal(Enumerable.Range(1, 14).Count(i => Active("QuestCard" + i)), MileStone._instance.activeCardMission);
         Do("tap LeaderboardBtn");
         Assert.Contains("RankingLeaderboard: 2", Output);
     }
