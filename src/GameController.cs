@@ -642,6 +642,7 @@ public class GameController : MonoBehaviour
                         ShieldPowerSliderImge.SetActive(false);
                         ShieldPowerSliderImge.GetComponent<Image>().fillAmount = 1;
                         set2xSpeedTime = origan2xSpeedTime;
+                        PlayerPrefs.SetInt("2xSpeedPowerNo", PlayerPrefs.GetInt("2xSpeedPowerNo", 0) - 1);
 
                         PlayerPrefs.SetInt("MissionSpeedPowerNo", PlayerPrefs.GetInt("MissionSpeedPowerNo", 0) + 1);
                     }
@@ -661,6 +662,7 @@ public class GameController : MonoBehaviour
                         ScorePowerSliderImge.SetActive(false);
                         ScorePowerSliderImge.GetComponent<Image>().fillAmount = 1;
                         set2xScoreTime = origan2xScoreTime;
+                        PlayerPrefs.SetInt("2xScorePowerNo", PlayerPrefs.GetInt("2xScorePowerNo", 0) - 1);
                         PlayerPrefs.SetInt("MissionScorePowerNo", PlayerPrefs.GetInt("MissionScorePowerNo", 0) + 1);
                     }
                 }
@@ -814,6 +816,7 @@ public class GameController : MonoBehaviour
                         ShieldPowerSliderImge.SetActive(false);
                         ShieldPowerSliderImge.GetComponent<Image>().fillAmount = 1;
                         set2xSpeedTime = origan2xSpeedTime;
+                        PlayerPrefs.SetInt("2xSpeedPowerNo_Endless", PlayerPrefs.GetInt("2xSpeedPowerNo_Endless", 0) - 1);
                     }
                 }
 
@@ -831,6 +834,7 @@ public class GameController : MonoBehaviour
                         ScorePowerSliderImge.SetActive(false);
                         ScorePowerSliderImge.GetComponent<Image>().fillAmount = 1;
                         set2xScoreTime = origan2xScoreTime;
+                        PlayerPrefs.SetInt("2xScorePowerNo_Endless", PlayerPrefs.GetInt("2xScorePowerNo_Endless", 0) - 1);
                     }
                 }
             }
@@ -1029,8 +1033,8 @@ public class GameController : MonoBehaviour
     #endregion
 
     /// <summary>
-    /// "Arcade" builds RandomList from powers whose unlock milestone equals the current rank
-    /// exactly, plus entry 5 for each mission with number 7, so duplicates are possible. Any other
+    /// "Arcade" builds RandomList from powers whose unlock milestone the current rank has
+    /// reached, plus entry 5 for each mission with number 7, so duplicates are possible. Any other
     /// string selects Endless.
     /// </summary>
     public void setGameType(string type)
@@ -1042,19 +1046,19 @@ public class GameController : MonoBehaviour
             RandomList = new List<int>();
 
             // FM.openPowerAfterMilestone must hold at least 4 entries.
-            if (PlayerPrefs.GetInt("rank", 0) == FM.openPowerAfterMilestone[0])
+            if (PlayerPrefs.GetInt("rank", 0) >= FM.openPowerAfterMilestone[0])
             {
                 RandomList.Add(1);
             }
-            if (PlayerPrefs.GetInt("rank", 0) == FM.openPowerAfterMilestone[1])
+            if (PlayerPrefs.GetInt("rank", 0) >= FM.openPowerAfterMilestone[1])
             {
                 RandomList.Add(2);
             }
-            if (PlayerPrefs.GetInt("rank", 0) == FM.openPowerAfterMilestone[2])
+            if (PlayerPrefs.GetInt("rank", 0) >= FM.openPowerAfterMilestone[2])
             {
                 RandomList.Add(3);
             }
-            if (PlayerPrefs.GetInt("rank", 0) == FM.openPowerAfterMilestone[3])
+            if (PlayerPrefs.GetInt("rank", 0) >= FM.openPowerAfterMilestone[3])
             {
                 RandomList.Add(4);
             }
@@ -1227,7 +1231,10 @@ public class GameController : MonoBehaviour
             }
             else
             {
-                VideoButton.SetActive(true);
+                // A run not yet continued offers the gold continue again.
+                continuetext.SetActive(true);
+                videoline.SetActive(true);
+                CointButton.SetActive(true);
             }
         }
         gameoverCanvas.SetActive(true);
@@ -1360,6 +1367,7 @@ public class GameController : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalGold", 0) - 1500 >= 0)
         {
             PlayerPrefs.SetInt("TotalGold", PlayerPrefs.GetInt("TotalGold", 0) - 1500);
+            gameoverCount1++;
             startGame();
         }
         else

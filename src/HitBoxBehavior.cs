@@ -74,7 +74,7 @@ public class HitBoxBehavior : MonoBehaviour {
 
 
 		// Auto suck powerup end//
-		if (SM.BodyParts [0] != null || SM.BodyParts.Count >1) {
+		if (SM.BodyParts.Count > 0 && SM.BodyParts [0] != null) {
 			// If the head has no child named "Parts Amount Text", the counter is moved onto it and
 			// placed 0.5 units above. This keeps the counter on the current head after the front
 			// segment is removed.
@@ -93,7 +93,7 @@ public class HitBoxBehavior : MonoBehaviour {
 		if (collision.transform.tag == "Box" && this.transform==SM.BodyParts[0]) {
 			
 		}
-		else if (collision.transform.tag == "SimpleBox") {
+		else if (collision.transform.tag == "SimpleBox" && (SM.BodyParts.Count == 0 || this.transform == SM.BodyParts[0])) {
 			// The first element must exist, be non-null and be this segment. Otherwise the hit is
 			// ignored, so only the head spends segments.
 			if (SM.BodyParts.Count > 0 && SM.BodyParts[0] != null && this.transform == SM.BodyParts[0]) {
@@ -203,10 +203,10 @@ public class HitBoxBehavior : MonoBehaviour {
 										} else {
 											setValue = SM.BodyParts.Count - 1;
 										}
-										// When setValue is exactly 1, no tail segment is removed.
-										// The only segment lost is the head.
+										// setValue - 1 tail segments go, and the head removal below
+										// makes setValue; at 1 the only segment lost is the head.
 										if(SM.BodyParts.Count>1 && setValue!=1){
-											for (int i = 0; i<setValue; i++) {									
+											for (int i = 0; i<setValue-1; i++) {									
 												if (SM.BodyParts.Count > 1) {
 													// Segments are taken from the tail, both as objects
 													// and from the list, so list indexes stay aligned
@@ -284,7 +284,7 @@ public class HitBoxBehavior : MonoBehaviour {
 											setValue = SM.BodyParts.Count - 1;
 										}
 										if(SM.BodyParts.Count>1 && setValue!=1){
-											for (int i = 0; i<setValue; i++) {									
+											for (int i = 0; i<setValue-1; i++) {									
 												if (SM.BodyParts.Count > 1) {
 													Destroy(SM.BodyParts [SM.BodyParts.Count - 1].gameObject);
 													SM.BodyParts.Remove (SM.BodyParts [SM.BodyParts.Count - 1] );
@@ -343,7 +343,7 @@ public class HitBoxBehavior : MonoBehaviour {
 											setValue = SM.BodyParts.Count - 1;
 										}
 										if(SM.BodyParts.Count>1 && setValue!=1){
-											for (int i = 0; i<setValue; i++) {									
+											for (int i = 0; i<setValue-1; i++) {									
 												if (SM.BodyParts.Count > 1) {
 													Destroy(SM.BodyParts [SM.BodyParts.Count - 1].gameObject);
 													SM.BodyParts.Remove (SM.BodyParts [SM.BodyParts.Count - 1] );
@@ -399,7 +399,7 @@ public class HitBoxBehavior : MonoBehaviour {
 										setValue = SM.BodyParts.Count - 1;
 									}
 									if(SM.BodyParts.Count>1 && setValue!=1){
-										for (int i = 0; i<setValue; i++) {									
+										for (int i = 0; i<setValue-1; i++) {									
 											if (SM.BodyParts.Count > 1) {
 												Destroy (SM.BodyParts [SM.BodyParts.Count - 1].gameObject );
 												SM.BodyParts.Remove (SM.BodyParts [SM.BodyParts.Count - 1] );
@@ -506,7 +506,7 @@ public class HitBoxBehavior : MonoBehaviour {
 										setValue = SM.BodyParts.Count - 1;
 									}
 									if(SM.BodyParts.Count>1 && setValue!=1){
-										for (int i = 0; i<setValue; i++) {									
+										for (int i = 0; i<setValue-1; i++) {									
 											if (SM.BodyParts.Count > 1) {
 												Destroy (SM.BodyParts [SM.BodyParts.Count - 1].gameObject );
 												SM.BodyParts.Remove (SM.BodyParts [SM.BodyParts.Count - 1] );
@@ -561,7 +561,7 @@ public class HitBoxBehavior : MonoBehaviour {
 										setValue = SM.BodyParts.Count - 1;
 									}
 									if(SM.BodyParts.Count>1 && setValue!=1){
-										for (int i =0 ; i<setValue; i++) {									
+										for (int i =0 ; i<setValue-1; i++) {									
 											if (SM.BodyParts.Count > 1) {
 												Destroy (SM.BodyParts [SM.BodyParts.Count - 1].gameObject );
 												SM.BodyParts.Remove (SM.BodyParts [SM.BodyParts.Count - 1] );
@@ -617,7 +617,7 @@ public class HitBoxBehavior : MonoBehaviour {
 										setValue = SM.BodyParts.Count - 1;
 									}
 									if(SM.BodyParts.Count>1 && setValue!=1){
-										for (int i = 0 ; i<setValue; i++) {									
+										for (int i = 0 ; i<setValue-1; i++) {									
 											if (SM.BodyParts.Count > 1) {
 												Destroy (SM.BodyParts [SM.BodyParts.Count - 1].gameObject );
 												SM.BodyParts.Remove (SM.BodyParts [SM.BodyParts.Count - 1] );
@@ -671,7 +671,7 @@ public class HitBoxBehavior : MonoBehaviour {
 									setValue = SM.BodyParts.Count - 1;
 								}
 								if(SM.BodyParts.Count>1 && setValue!=1){
-									for (int i =0 ; i<setValue; i++) {									
+									for (int i =0 ; i<setValue-1; i++) {									
 										if (SM.BodyParts.Count > 1) {
 											Destroy (SM.BodyParts [SM.BodyParts.Count - 1].gameObject );
 											SM.BodyParts.Remove (SM.BodyParts [SM.BodyParts.Count - 1] );

@@ -80,15 +80,16 @@ public class SnackSelection : MonoBehaviour
 
 
 
-        // Slides left 500 units per fixed timestep until the panel reaches or passes the target
-        // for the new count.
+        // Slides left 500 units a second until the panel reaches or passes the target for the new
+        // count, then rests on the target.
         if (isMoving) {
             if (countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition.x > -(count * imgSetSize)) {
                 Vector3 CurrentPOS = countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition;
-                CurrentPOS.x = CurrentPOS.x - 500 * Time.fixedDeltaTime;
+                CurrentPOS.x = CurrentPOS.x - 500 * Time.deltaTime;
                 countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition = new Vector3(CurrentPOS.x, 0, 0);
             }
             else if (countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition.x <= -(count * imgSetSize)) {
+                countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition = new Vector3(-(count * imgSetSize), 0, 0);
                 isMoving = false;
             }
         }
@@ -97,10 +98,11 @@ public class SnackSelection : MonoBehaviour
         if (isMovingBack) {
             if (countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition.x < -(count * imgSetSize)) {
                 Vector3 CurrentPOS = countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition;
-                CurrentPOS.x = CurrentPOS.x + 500 * Time.fixedDeltaTime;
+                CurrentPOS.x = CurrentPOS.x + 500 * Time.deltaTime;
                 countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition = new Vector3(CurrentPOS.x, 0);
             }
             else if (countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition.x >= -(count * imgSetSize)) {
+                countyFlagPanel.gameObject.GetComponent<RectTransform>().transform.localPosition = new Vector3(-(count * imgSetSize), 0);
                 isMovingBack = false;
             }
         }

@@ -220,17 +220,17 @@ public class UIManager : MonoBehaviour {
 	{
 		if(GameController._instance.gameType ==  GameController.GameType.Arcade)
 		{
-			if(PlayerPrefs.GetInt("DestroyerPowerCount",0)>0 && PlayerPrefs.GetInt("2xSpeedPowerCount",0)!=1)
+			if(PlayerPrefs.GetInt("DestroyerPowerCount",0)>0 && PlayerPrefs.GetInt("DestroyerPower",0)!=1)
 			{
-				PlayerPrefs.SetInt("2xSpeedPowerCount",1);
+				PlayerPrefs.SetInt("DestroyerPower",1);
 				isSpower = true;
 			}
 	    }
 	    else
 	    {
-			if(PlayerPrefs.GetInt("DestroyerPowerCount_Endless",0)>0  && PlayerPrefs.GetInt("2xSpeedPowerCount_Endless",0)!=1)
+			if(PlayerPrefs.GetInt("DestroyerPowerCount_Endless",0)>0  && PlayerPrefs.GetInt("DestroyerPower_Endless",0)!=1)
 			{
-				PlayerPrefs.SetInt("2xSpeedPowerCount_Endless",1);
+				PlayerPrefs.SetInt("DestroyerPower_Endless",1);
 				isSpower = true;
 			}
 		}
@@ -239,11 +239,10 @@ public class UIManager : MonoBehaviour {
 	{
 		if(GameController._instance.gameType ==  GameController.GameType.Arcade)
 		{
-			// Spends one stored use and marks the power active. The > 0 check keeps the count from
-			// going negative; for example, 3 uses become 2.
+			// Needs a stored use and marks the power active. As with the magnet, GameController
+			// spends the use when the power ends; for example, 3 uses become 2.
 			if(PlayerPrefs.GetInt("2xScorePowerNo",0)>0 && PlayerPrefs.GetInt("2xScorePowerCount",0)!=1)
 			{
-				PlayerPrefs.SetInt("2xScorePowerNo",PlayerPrefs.GetInt("2xScorePowerNo",0)-1);
 				PlayerPrefs.SetInt("2xScorePowerCount",1);
 				isScorePower = true;
 			}
@@ -252,7 +251,6 @@ public class UIManager : MonoBehaviour {
 	    {
 			if(PlayerPrefs.GetInt("2xScorePowerNo_Endless",0)>0 && PlayerPrefs.GetInt("2xScorePowerCount_Endless",0)!=1)
 			{
-				PlayerPrefs.SetInt("2xScorePowerNo_Endless",PlayerPrefs.GetInt("2xScorePowerNo_Endless",0)-1);
 				PlayerPrefs.SetInt("2xScorePowerCount_Endless",1);
 				isScorePower = true;
 			}
@@ -264,7 +262,6 @@ public class UIManager : MonoBehaviour {
 		{
 			if(PlayerPrefs.GetInt("2xSpeedPowerNo",0)>0 && PlayerPrefs.GetInt("2xSpeedPowerCount",0)!=1)
 			{
-				PlayerPrefs.SetInt("2xSpeedPowerNo",PlayerPrefs.GetInt("2xSpeedPowerNo",0)-1);
 				PlayerPrefs.SetInt("2xSpeedPowerCount",1);
 				isSpeedPower = true;
 			}
@@ -273,7 +270,6 @@ public class UIManager : MonoBehaviour {
 	    {
 			if(PlayerPrefs.GetInt("2xSpeedPowerNo_Endless",0)>0 && PlayerPrefs.GetInt("2xSpeedPowerCount_Endless",0)!=1)
 			{
-				PlayerPrefs.SetInt("2xSpeedPowerNo_Endless",PlayerPrefs.GetInt("2xSpeedPowerNo_Endless",0)-1);
 				PlayerPrefs.SetInt("2xSpeedPowerCount_Endless",1);
 				isSpeedPower = true;
 			}
@@ -315,13 +311,14 @@ public class UIManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Flips "Sound" between 0 and 1 together with the three music-button sprites.
+	/// Flips "Sound" between 0 and 1 together with audSrc and the three music-button sprites.
 	/// </summary>
 	public void soundMute()
 	{
 		if(PlayerPrefs.GetInt("Sound", 1)!=0)
 		{			 
 			PlayerPrefs.SetInt("Sound", 0);
+			audSrc.enabled = false;
 			MusicBtn.image.overrideSprite =  Resources.Load <Sprite>("Off");
 			PauseMusicBtn.image.overrideSprite =  Resources.Load <Sprite>("Off");
 		    PauseMusicBtn1.image.overrideSprite =  Resources.Load <Sprite>("Off");
@@ -331,6 +328,7 @@ public class UIManager : MonoBehaviour {
 			MusicBtn.image.overrideSprite = Resources.Load <Sprite>("On");
 			PauseMusicBtn.image.overrideSprite =  Resources.Load <Sprite>("On");
 		    PauseMusicBtn1.image.overrideSprite =  Resources.Load <Sprite>("On");
+			audSrc.enabled = true;
 			PlayerPrefs.SetInt("Sound", 1);
 		}
 	}

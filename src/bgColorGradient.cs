@@ -26,9 +26,8 @@ public class bgColorGradient : MonoBehaviour
     {
         if (GameController.gameState == GameController.GameState.GAME)
         {
-            // Subtracts the fixed step once per rendered frame, so at 0.02 and 60 fps the timer
-            // falls 1.2 per second.
-            timer -= Time.fixedDeltaTime;
+            // Subtracts the frame time, so the timer falls 1 per second at any frame rate.
+            timer -= Time.deltaTime;
             // Timer below 15 uses colour1 to colour2, below 30 colour2 to colour3, and so on; at
             // 60 or above the colour is left as it is.
             if (timer < 15)

@@ -56,8 +56,9 @@ public class GameoverTests : RunTest
         Assert.Null(GameObject.Find("ContinueGoldBtn"));
         Do("tap RestartBtn", "wait 0.1");
         Assert.Equal(0, Score);
-        Die();          // the next run has its offer again
+        Die();          // the next run has its offers again
         Assert.NotNull(GameObject.Find("WatchVideoBtn"));
+        Assert.NotNull(GameObject.Find("ContinueGoldBtn"));
     }
 
     [Fact]

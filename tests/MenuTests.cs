@@ -39,6 +39,7 @@ public class MenuTests : RunTest
         Assert.Equal(0, PlayerPrefs.GetInt("SFX"));
         Assert.Equal("Off", Sprite("MusicBtn"));
         Assert.Equal("SFXOff", Sprite("SFXBtn"));
+        Assert.False(GameObject.Find("Music").GetComponent<AudioSource>().enabled);
         Assert.False(GameObject.Find("SFX").GetComponent<AudioSource>().enabled);
         Do("quit");
 
@@ -55,6 +56,7 @@ public class MenuTests : RunTest
         Assert.Equal(1, PlayerPrefs.GetInt("SFX"));
         Assert.Equal("On", Sprite("MusicBtn"));
         Assert.Equal("SFXOn", Sprite("SFXBtn"));
+        Assert.True(GameObject.Find("Music").GetComponent<AudioSource>().enabled);
         Assert.True(GameObject.Find("SFX").GetComponent<AudioSource>().enabled);
     }
 

@@ -76,6 +76,7 @@ public class PlayTests : RunTest
     [Fact]
     public void ArcadeStartsAfterALoadingSecondWithTheChallengeAndItsPowers()
     {
+        Seed(() => PlayerPrefs.SetInt("rank", 2));
         Launch();
         Do("wait 0.1", "tap ArcadeBtn", "wait 0.5");
         Assert.NotNull(GameObject.Find("LoadingScreen"));
@@ -86,8 +87,9 @@ public class PlayTests : RunTest
         Assert.Contains("Ad: native banner defaultNativeBanner removed", Output);
         Assert.NotNull(GameObject.Find("ChallengePanel"));
         Assert.Equal(4, Parts);
-        // Rank 0 unlocks the magnet (openPowerAfterMilestone[0] == 0); quest 7 adds the diamond.
-        var expected = new[] { 1 }.Concat(MileStone._instance.getMissionNo.Where(n => n == 7).Select(n => 5));
+        // Rank 2 has reached the magnet's, speed's and score's milestones (openPowerAfterMilestone
+        // 0, 1, 2); quest 7 adds the diamond.
+        var expected = new[] { 1, 2, 3 }.Concat(MileStone._instance.getMissionNo.Where(n => n == 7).Select(n => 5));
         Assert.Equal(expected, GC.RandomList);
     }
 
@@ -122,6 +124,17 @@ public class PlayTests : RunTest
         Put(GC.BM.BarPrefab, 0f, x + 1);
         Do("touch " + (360 + (x + 2) * 128), "wait 0.1");
         Assert.Equal(x + 1 - 0.05f - SM.distanceBetweenParts / 2, SM.BodyParts[0].position.x, 3);
+    }
+
+    [Fact]
+    public void ABlockTouchingTheBodyNotTheHeadIsLetThrough()
+    {
+        StartRun("Endless");
+        AutoDestroy box = Block(5, -1.5f);      // beside the tail
+        Do("wait 0.02");
+        Assert.True(box.dontMove);
+        Assert.Equal(4, Parts);
+        Assert.Equal(5, box.life);
     }
 
     [Fact]
@@ -198,7 +211,7 @@ public class PlayTests : RunTest
     {
         StartRun(mode);
         // 50 to 99: ten hits of one, then 10 a hit, for fewer parts when the snake is short;
-        // under 10 left, the rest at once, for a part more.
+        // under 10 left, the rest at once, a part a point.
         AutoDestroy box = Block(65);
         Assert.Equal((10L, 10, 55L), Hits(box, 10, 14));
         Assert.Equal((10L, 10, 45L), Hits(box, 1, 21));
@@ -207,7 +220,7 @@ public class PlayTests : RunTest
         Assert.Equal((10L, 3, 15L), Hits(box, 1, 4));
         Hits(box, 1, 4);
         Assert.Equal(5f, PlayerPrefs.GetFloat("currentValue"));
-        Assert.Equal((5L, 6, 0L), Hits(box, 1, 8));
+        Assert.Equal((5L, 5, 0L), Hits(box, 1, 8));
         Do("wait 0.02");
         Assert.True(box == null);
         // 100 to 149 (by the starting life): 15 a hit.

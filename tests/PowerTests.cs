@@ -41,11 +41,11 @@ public class PowerTests : RunTest
         Assert.Equal(farAt, far.transform.position);
 
         Take(fm.xScore);
-        Assert.Equal(0, Pref("2xScorePowerNo"));     // the stock it brought is spent at once
+        Assert.Equal(1, Pref("2xScorePowerNo"));     // the stock it brought is spent as it ends
         Assert.Equal(1, Pref("2xScorePowerCount"));
 
         Take(fm.xSpeed);
-        Assert.Equal(0, Pref("2xSpeedPowerNo"));
+        Assert.Equal(1, Pref("2xSpeedPowerNo"));
         Assert.Equal(1, Pref("2xSpeedPowerCount"));
         Do("wait 0.02");
         Assert.Equal(6, SM.speed);
@@ -62,6 +62,7 @@ public class PowerTests : RunTest
         long score = Score;
         Take(fm.SPowerPrefab);
         Assert.Equal(1, Pref("DestroyerPowerCount"));
+        Assert.Equal(1, Pref("DestroyerPower"));      // the shield starts beside the running 2x speed
 
         Take(fm.santaPower);
         Assert.Equal(1, Pref("Diamond"));
@@ -84,9 +85,9 @@ public class PowerTests : RunTest
         Assert.Equal("2", TextOf("MagnetCount"));
         Do("tap MagnetBtn", "tap ScoreBtn", "tap SpeedBtn");
         Do("tap MagnetBtn", "tap ScoreBtn", "tap SpeedBtn");      // no second start while on
-        Assert.Equal(2, Pref("MagnetPowerCount"));     // the magnet takes its stock at the end
-        Assert.Equal(1, Pref("2xScorePowerNo"));       // the 2x powers take theirs at the start
-        Assert.Equal(0, Pref("2xSpeedPowerNo"));
+        Assert.Equal(2, Pref("MagnetPowerCount"));     // each power takes its stock at the end
+        Assert.Equal(2, Pref("2xScorePowerNo"));
+        Assert.Equal(1, Pref("2xSpeedPowerNo"));
         Do("wait 0.5");
         Assert.InRange(Gauge("Magnet").fillAmount, 0.45f, 0.55f);
         Assert.InRange(Gauge("Score").fillAmount, 0.45f, 0.55f);
@@ -101,6 +102,7 @@ public class PowerTests : RunTest
         Assert.Equal(0, Pref("2xScorePowerCount"));
         Assert.Equal(1, Pref("2xScorePowerNo"));
         Assert.Equal(0, Pref("2xSpeedPowerCount"));
+        Assert.Equal(0, Pref("2xSpeedPowerNo"));
         Assert.Equal(3, SM.speed);
         Assert.Equal(1, Gauge("Magnet").fillAmount);
         Assert.Null(Gauge("Speed"));            // hidden with no stock left
@@ -170,15 +172,17 @@ public class PowerTests : RunTest
             PlayerPrefs.SetInt("MagnetPowerCount_Endless", 1);
             PlayerPrefs.SetInt("2xScorePowerNo_Endless", 1);
         });
-        StartRun("Endless");
+        StartRun("Endless", () => Timers(10, 1, 1));
         Assert.Equal("1", TextOf("MagnetCount"));
         Assert.Equal("1", TextOf("ScoreCount"));
         Do("tap MagnetBtn", "tap ScoreBtn");
         Assert.Equal(1, Pref("MagnetPower_Endless"));
-        Assert.Equal(0, Pref("2xScorePowerNo_Endless"));
+        Assert.Equal(1, Pref("2xScorePowerNo_Endless"));
         Assert.Equal(1, Pref("2xScorePowerCount_Endless"));
         Grow(2);
         Assert.Equal((2L, 1, 2L), HitOnce(3));
+        Until(() => Pref("2xScorePowerCount_Endless") == 0);
+        Assert.Equal(0, Pref("2xScorePowerNo_Endless"));      // spent as it ends
         Take(GameObject.Find("FoodManager").GetComponent<FoodManager>().MPowerPrefab);
         Assert.Equal(2, Pref("MagnetPowerCount_Endless"));
         Die();
