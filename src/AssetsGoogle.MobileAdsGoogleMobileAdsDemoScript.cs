@@ -52,6 +52,20 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
     {
     }
 
+    // The shared RewardBasedVideoAd outlives this component, so its handlers are detached here,
+    // and the banner requested in Start goes with it.
+    void OnDestroy()
+    {
+        rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
+        bannerView.Destroy();
+    }
+
     public void showBanner()
     {
         // bannerView is created in Start, so calling this earlier throws.

@@ -73,6 +73,12 @@ public class admobdemo : MonoBehaviour {
 								Debug.Log ("admob inited -------------");
 				}
 
+				// The plug-in's Admob instance outlives this object, so the handler is detached here.
+				void OnDestroy ()
+				{
+								ad.nativeBannerEventHandler -= onNativeBannerEvent;
+				}
+
 
 
 

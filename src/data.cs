@@ -90,6 +90,8 @@ public class data : MonoBehaviour
                 // copying all old data to readen that later on that add colum
                 checkCompleteData();
                 checkClaimedBtnData();
+                // The old file's connection is closed before the file is deleted and replaced.
+                dbconn.Close();
 
                 // The new version is saved only after the old progress has been read.
                 PlayerPrefs.SetInt("CurrentVersion", AppVersion);
@@ -275,6 +277,7 @@ public class data : MonoBehaviour
         dbcmd = dbconn.CreateCommand();
         dbcmd.CommandText = sqlQuery;
         dbcmd.ExecuteNonQuery();
+        dbcmd.Dispose();
         sqlQuery = "UPDATE MissionDetails set claimBtn = 0";
         dbcmd = dbconn.CreateCommand();
         dbcmd.CommandText = sqlQuery;
@@ -318,6 +321,7 @@ public class data : MonoBehaviour
             dbcmd = dbconn.CreateCommand();
             dbcmd.CommandText = sqlQuery;
             dbcmd.ExecuteNonQuery();
+            dbcmd.Dispose();
             checkingrow++;
         }
         // closing Sql Query
@@ -344,6 +348,7 @@ public class data : MonoBehaviour
             dbcmd = dbconn.CreateCommand();
             dbcmd.CommandText = sqlQuery;
             dbcmd.ExecuteNonQuery();
+            dbcmd.Dispose();
             checkingrow++;
         }
         // closing Sql Query

@@ -279,6 +279,7 @@ namespace UnityEngine
             if (c is MonoBehaviour b)
             {
                 if (b.enabledCalled) { b.enabledCalled = false; Call(b, "OnDisable"); }
+                if (b.awoken) Call(b, "OnDestroy");
                 StopCoroutines(b);
                 behaviours.Remove(b);
             }

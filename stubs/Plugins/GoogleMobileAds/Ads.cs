@@ -40,6 +40,11 @@ namespace GoogleMobileAds.Api
         {
             Debug.Log("Ad: banner " + adUnitId + " shown");
         }
+
+        public void Destroy()
+        {
+            Debug.Log("Ad: banner " + adUnitId + " destroyed");
+        }
     }
 
     public class InterstitialAd
