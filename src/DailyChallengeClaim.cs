@@ -35,7 +35,7 @@ public class DailyChallengeClaim : MonoBehaviour, IPointerClickHandler
         // A mission counts as done when its stored "mission<id>" value equals the id itself. For
         // example, id 7 is done when "mission7" holds 7. This block handles a done mission whose
         // reward is still unclaimed.
-        if (PlayerPrefs.GetInt("mission"+DailyMission._instace.MySelectmMissionNo[no-1].ToString(), 0) == DailyMission._instace.MySelectmMissionNo[no-1] && PlayerPrefs.GetInt("Rewarded" + no) != 1)
+        if (PlayerPrefs.GetInt("mission"+DailyMission._instance.MySelectmMissionNo[no-1].ToString(), 0) == DailyMission._instance.MySelectmMissionNo[no-1] && PlayerPrefs.GetInt("Rewarded" + no) != 1)
         {
             ClaimedRewardImg.SetActive(false);
             TakeChallengeBtn1.gameObject.SetActive(false);
@@ -48,7 +48,7 @@ public class DailyChallengeClaim : MonoBehaviour, IPointerClickHandler
             // Only slots 1 and 2 have progress bars. Any other no skips the bar update.
             if (no==1)
             {
-                string value = DailyMission._instace.filler1_1.transform.GetChild(1).gameObject.GetComponent<Text>().text;
+                string value = DailyMission._instance.filler1_1.transform.GetChild(1).gameObject.GetComponent<Text>().text;
                 string[] output = value.Split('/');
                 
                 // A completed mission whose counter still reads zero is shown as full, so "0/5"
@@ -56,43 +56,43 @@ public class DailyChallengeClaim : MonoBehaviour, IPointerClickHandler
                 // is. The label text needs a '/' for output[1] to exist.
                 if (output[0].Trim() == "0")
                 {
-                    DailyMission._instace.filler1_1.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
+                    DailyMission._instance.filler1_1.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
                 }
 
-                value = DailyMission._instace.filler1_2.transform.GetChild(1).gameObject.GetComponent<Text>().text;
+                value = DailyMission._instance.filler1_2.transform.GetChild(1).gameObject.GetComponent<Text>().text;
                 output = value.Split('/');
                 if (output[0].Trim() == "0")
                 {
-                    DailyMission._instace.filler1_2.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
+                    DailyMission._instance.filler1_2.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
                 }
 
-                DailyMission._instace.filler1_1.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
-                DailyMission._instace.filler1_2.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
+                DailyMission._instance.filler1_1.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
+                DailyMission._instance.filler1_2.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
              }
             else if (no == 2)
             {
-                string value = DailyMission._instace.filler2_1.transform.GetChild(1).gameObject.GetComponent<Text>().text;
+                string value = DailyMission._instance.filler2_1.transform.GetChild(1).gameObject.GetComponent<Text>().text;
                 string[] output = value.Split('/');
 
                 if (output[0].Trim() == "0")
                 {
-                    DailyMission._instace.filler2_1.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
+                    DailyMission._instance.filler2_1.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
                 }
 
-                value = DailyMission._instace.filler2_2.transform.GetChild(1).gameObject.GetComponent<Text>().text;
+                value = DailyMission._instance.filler2_2.transform.GetChild(1).gameObject.GetComponent<Text>().text;
                 output = value.Split('/');
                 if (output[0].Trim() == "0")
                 {
-                    DailyMission._instace.filler2_2.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
+                    DailyMission._instance.filler2_2.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
                 }
 
-                DailyMission._instace.filler2_1.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
-                DailyMission._instace.filler2_2.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
+                DailyMission._instance.filler2_1.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
+                DailyMission._instance.filler2_2.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
             }
         }
         // This block handles a done mission whose reward was already taken. A missing "Rewarded"
         // key reads as 0, so it counts as unclaimed.
-        if (PlayerPrefs.GetInt("mission" + DailyMission._instace.MySelectmMissionNo[no-1].ToString(), 0) == DailyMission._instace.MySelectmMissionNo[no - 1] && PlayerPrefs.GetInt("Rewarded" + no) == 1)
+        if (PlayerPrefs.GetInt("mission" + DailyMission._instance.MySelectmMissionNo[no-1].ToString(), 0) == DailyMission._instance.MySelectmMissionNo[no - 1] && PlayerPrefs.GetInt("Rewarded" + no) == 1)
         {
             TakeChallengeBtn1.gameObject.SetActive(false);
             gameObject.GetComponent<Image>().enabled = true;
@@ -106,43 +106,43 @@ public class DailyChallengeClaim : MonoBehaviour, IPointerClickHandler
 
             if (no == 1)
             {
-                string value = DailyMission._instace.filler1_1.transform.GetChild(1).gameObject.GetComponent<Text>().text;
+                string value = DailyMission._instance.filler1_1.transform.GetChild(1).gameObject.GetComponent<Text>().text;
                 string[] output = value.Split('/');
 
                 if (output[0].Trim() == "0")
                 {
-                    DailyMission._instace.filler1_1.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
+                    DailyMission._instance.filler1_1.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
                 }
 
-                value = DailyMission._instace.filler1_2.transform.GetChild(1).gameObject.GetComponent<Text>().text;
+                value = DailyMission._instance.filler1_2.transform.GetChild(1).gameObject.GetComponent<Text>().text;
                 output = value.Split('/');
                 if (output[0].Trim() == "0")
                 {
-                    DailyMission._instace.filler1_2.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
+                    DailyMission._instance.filler1_2.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
                 }
 
-                DailyMission._instace.filler1_1.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
-                DailyMission._instace.filler1_2.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
+                DailyMission._instance.filler1_1.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
+                DailyMission._instance.filler1_2.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
             }
             else if (no == 2)
             {
-                string value = DailyMission._instace.filler2_1.transform.GetChild(1).gameObject.GetComponent<Text>().text;
+                string value = DailyMission._instance.filler2_1.transform.GetChild(1).gameObject.GetComponent<Text>().text;
                 string[] output = value.Split('/');
 
                 if (output[0].Trim() == "0")
                 {
-                    DailyMission._instace.filler2_1.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
+                    DailyMission._instance.filler2_1.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
                 }
 
-                value = DailyMission._instace.filler2_2.transform.GetChild(1).gameObject.GetComponent<Text>().text;
+                value = DailyMission._instance.filler2_2.transform.GetChild(1).gameObject.GetComponent<Text>().text;
                 output = value.Split('/');
                 if (output[0].Trim() == "0")
                 {
-                    DailyMission._instace.filler2_2.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
+                    DailyMission._instance.filler2_2.transform.GetChild(1).gameObject.GetComponent<Text>().text = output[1] + "/" + output[1];
                 }
 
-                DailyMission._instace.filler2_1.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
-                DailyMission._instace.filler2_2.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
+                DailyMission._instance.filler2_1.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
+                DailyMission._instance.filler2_2.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
             }
         }
 
@@ -160,11 +160,11 @@ public class DailyChallengeClaim : MonoBehaviour, IPointerClickHandler
            color.a = 0.6f;
            gameObject.GetComponent<Image>().color = color;
            ClaimedRewardImg.SetActive(true);
-           DailyMission._instace.EarningMoneyTextObject.SetActive(true);
-           DailyMission._instace.EarningMoneyTextObject.GetComponent<Animator>().enabled = true;
+           DailyMission._instance.EarningMoneyTextObject.SetActive(true);
+           DailyMission._instance.EarningMoneyTextObject.GetComponent<Animator>().enabled = true;
            // Every successful claim adds a fixed 50 gold to the saved total.
            PlayerPrefs.SetInt("TotalGold", PlayerPrefs.GetInt("TotalGold", 0) + 50);
-            DailyMission._instace.EarningMoneyTextObject.transform.GetChild(1).GetComponent<Text>().text = "+" + 50 + " ";
+            DailyMission._instance.EarningMoneyTextObject.transform.GetChild(1).GetComponent<Text>().text = "+" + 50 + " ";
             // Both flags are saved. "Reward" dims the slot on the next load and "Rewarded" sends
             // Start into the claimed branch.
             PlayerPrefs.SetInt("Reward" + no, 1);
@@ -181,7 +181,7 @@ public class DailyChallengeClaim : MonoBehaviour, IPointerClickHandler
         yield return new WaitForSeconds(MileStone._instance.milestoneAnimClip.length);
         // The Animator is turned off again here because the next claim turns it back on before the
         // popup plays.
-        DailyMission._instace.EarningMoneyTextObject.SetActive(false);
-        DailyMission._instace.EarningMoneyTextObject.GetComponent<Animator>().enabled = false;
+        DailyMission._instance.EarningMoneyTextObject.SetActive(false);
+        DailyMission._instance.EarningMoneyTextObject.GetComponent<Animator>().enabled = false;
     }
 }

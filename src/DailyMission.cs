@@ -47,7 +47,7 @@ public class DailyMission : MonoBehaviour {
 	[HideInInspector]
 	public bool isMission9Activate;
 
-	public static  DailyMission _instace;
+	public static  DailyMission _instance;
 	 private string worldClockFMT = "yyyy-MM-dd'T'HH:mmzzz";
 
 	public GameObject EarningMoneyTextObject;
@@ -106,7 +106,7 @@ public class DailyMission : MonoBehaviour {
 	}
 
 	void Awake(){
-		_instace = this;
+		_instance = this;
 		// MySelectmMissionNo must already hold at least two elements (set in the Inspector); only
 		// indices 0 and 1 are written. Before any mission is chosen, both default to 0.
 		MySelectmMissionNo[0] = PlayerPrefs.GetInt("ChoosenMission",0);

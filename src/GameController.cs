@@ -349,7 +349,7 @@ public class GameController : MonoBehaviour
     /// </summary>
     public void gamePause()
     {
-        DailyMission._instace.Start();
+        DailyMission._instance.Start();
 
         if (PauseScreen.activeSelf)
         {
@@ -357,14 +357,14 @@ public class GameController : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("SFX", 1) == 1)
         {
-            UIManager._instace.gameObject.GetComponent<AudioSource>().enabled = true;
-            UIManager._instace.gameObject.GetComponent<AudioSource>().Play();
+            UIManager._instance.gameObject.GetComponent<AudioSource>().enabled = true;
+            UIManager._instance.gameObject.GetComponent<AudioSource>().Play();
 
         }
         else
         {
-            UIManager._instace.gameObject.GetComponent<AudioSource>().enabled = true;
-            UIManager._instace.gameObject.GetComponent<AudioSource>().Stop();
+            UIManager._instance.gameObject.GetComponent<AudioSource>().enabled = true;
+            UIManager._instance.gameObject.GetComponent<AudioSource>().Stop();
 
         }
         if (gameType == GameType.Arcade)
@@ -411,7 +411,7 @@ public class GameController : MonoBehaviour
                 }
                 else if (dailyMissionPopUp.activeSelf)
                 {
-                    DailyMission._instace.CheckDailyMissionClearNo();
+                    DailyMission._instance.CheckDailyMissionClearNo();
                     dailyMissionPopUp.SetActive(false);
                 }
                 else
@@ -423,7 +423,7 @@ public class GameController : MonoBehaviour
             {
                 // Escape in GAME pauses the same way gamePause does, but without the pause-screen
                 // or audio handling.
-                DailyMission._instace.Start();
+                DailyMission._instance.Start();
                 if (gameType == GameType.Arcade)
                 {
                     PuasePopUp_Arcade.SetActive(true);

@@ -765,7 +765,7 @@ public class HitBoxBehavior : MonoBehaviour {
 				}
 				// Mission-specific counters increase only in Mission mode and only while the
 				// matching DailyMission flag is set.
-				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instace.isMission8Activate) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instance.isMission8Activate) {
 					PlayerPrefs.SetInt ("Bombmission", PlayerPrefs.GetInt ("Bombmission", 0) + 1);
 				}
 				if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
@@ -781,7 +781,7 @@ public class HitBoxBehavior : MonoBehaviour {
 				Destroy (collision.transform.gameObject);
 				// The UI method is called after the pickup is queued for destruction. That is safe
 				// because Destroy takes effect at the end of the frame.
-				UIManager._instace.purchaseDPower ();
+				UIManager._instance.purchaseDPower ();
 			}
 			if (collision.transform.tag == "Spower" && this.transform == SM.BodyParts [0]) {
 				if (GameController._instance.gameType == GameController.GameType.Arcade) {
@@ -803,7 +803,7 @@ public class HitBoxBehavior : MonoBehaviour {
 				Destroy (collision.transform.gameObject);
 				// Each power pickup has the same shape: saved count, sound, destroy the pickup,
 				// then the UI purchase call for that power.
-				UIManager._instace.purchaseDestroyerPower ();
+				UIManager._instance.purchaseDestroyerPower ();
 			}
 			if (collision.transform.tag == "Mpower" && this.transform == SM.BodyParts [0]) {
 				if (GameController._instance.gameType == GameController.GameType.Arcade) {
@@ -812,7 +812,7 @@ public class HitBoxBehavior : MonoBehaviour {
 
 					PlayerPrefs.SetInt ("MagnetPowerCount_Endless", PlayerPrefs.GetInt ("MagnetPowerCount_Endless", 0) + 1);
 				}
-				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instace.isMission5Activate) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instance.isMission5Activate) {
 					PlayerPrefs.SetInt ("Magnetmission", PlayerPrefs.GetInt ("Magnetmission", 0) + 1);
 				}
 				if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
@@ -826,7 +826,7 @@ public class HitBoxBehavior : MonoBehaviour {
 					SM.As.enabled = false;
 				}
 				Destroy (collision.transform.gameObject);
-				UIManager._instace.purchaseMagnetPower ();
+				UIManager._instance.purchaseMagnetPower ();
 			}
 			if (collision.transform.tag == "Speed" && this.transform == SM.BodyParts [0]) {
 				if (GameController._instance.gameType == GameController.GameType.Arcade) {
@@ -835,7 +835,7 @@ public class HitBoxBehavior : MonoBehaviour {
 
 					PlayerPrefs.SetInt ("2xSpeedPowerNo_Endless", PlayerPrefs.GetInt ("2xSpeedPowerNo_Endless", 0) + 1);
 				}
-				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instace.isMission6Activate) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instance.isMission6Activate) {
 					PlayerPrefs.SetInt ("Speedmission", PlayerPrefs.GetInt ("Speedmission", 0) + 1);
 				}
 				if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
@@ -849,7 +849,7 @@ public class HitBoxBehavior : MonoBehaviour {
 					SM.As.enabled = false;
 				}
 				Destroy (collision.transform.gameObject);
-				UIManager._instace.purchase2xSpeedPower ();
+				UIManager._instance.purchase2xSpeedPower ();
 			}
 			if (collision.transform.tag == "Score" && this.transform == SM.BodyParts [0]) {
 				if (GameController._instance.gameType == GameController.GameType.Arcade) {
@@ -858,7 +858,7 @@ public class HitBoxBehavior : MonoBehaviour {
 
 					PlayerPrefs.SetInt ("2xScorePowerNo_Endless", PlayerPrefs.GetInt ("2xScorePowerNo_Endless", 0) + 1);
 				}
-				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instace.isMission7Activate) {
+				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instance.isMission7Activate) {
 					PlayerPrefs.SetInt ("Scoremission", PlayerPrefs.GetInt ("Scoremission", 0) + 1);
 				}
 				if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
@@ -872,7 +872,7 @@ public class HitBoxBehavior : MonoBehaviour {
 					SM.As.enabled = false;
 				}
 				Destroy (collision.transform.gameObject);
-				UIManager._instace.purchase2xScorePower ();
+				UIManager._instance.purchase2xScorePower ();
 			}
 			if (collision.transform.tag == "santa" && this.transform == SM.BodyParts [0]) {
 				// The integer Random.Range excludes its upper bound, so 10 to 99 points are added.

@@ -7,14 +7,14 @@ using UnityEngine.UI;
 
 public class SplashScreenLoading : MonoBehaviour
 {
-    public static SplashScreenLoading _instace;
+    public static SplashScreenLoading _instance;
     public string[] hintString;
     public Text InfoText;
 
 
     public void Awake()
     {
-        _instace = this;
+        _instance = this;
         // hintString needs at least one entry, or the index is out of range.
         InfoText.text = ""+hintString[Random.Range (0, hintString.Length)];
     }

@@ -5,11 +5,11 @@ using UnityEngine.SocialPlatforms;
 using EasyMobile;
 
 /// <summary>
-/// Hub for audio toggles, power-up use, leaderboard sync, ads and store links. _instace is set in
+/// Hub for audio toggles, power-up use, leaderboard sync, ads and store links. _instance is set in
 /// Start, so another script's Awake cannot rely on it.
 /// </summary>
 public class UIManager : MonoBehaviour {
-	public static UIManager _instace;
+	public static UIManager _instance;
 	public GameObject AdObject;
 
 	public static bool isGameoverAd;
@@ -28,7 +28,7 @@ public class UIManager : MonoBehaviour {
 
 
     void Start () {
-		_instace = this;
+		_instance = this;
 		// AdOpen becomes 1 once the promo store link has been opened, and from then on the promo
 		// object stays hidden.
 		if(PlayerPrefs.GetInt("AdOpen",0) == 1) {

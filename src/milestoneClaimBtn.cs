@@ -291,11 +291,11 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
         data._databaseInstance.changeClaimBtnValue(vv + 1, 3);
 
 
-        DailyMission._instace.EarningMoneyTextObject.SetActive(true);
-        DailyMission._instace.EarningMoneyTextObject.GetComponent<Animator>().enabled = true;
+        DailyMission._instance.EarningMoneyTextObject.SetActive(true);
+        DailyMission._instance.EarningMoneyTextObject.GetComponent<Animator>().enabled = true;
         // The stored gold and the popup both use the card's rewardCoin.
         PlayerPrefs.SetInt("TotalGold", PlayerPrefs.GetInt("TotalGold", 0) + rewardCoin);
-        DailyMission._instace.EarningMoneyTextObject.transform.GetChild(1).GetComponent<Text>().text = "+" + rewardCoin.ToString();
+        DailyMission._instance.EarningMoneyTextObject.transform.GetChild(1).GetComponent<Text>().text = "+" + rewardCoin.ToString();
         StartCoroutine(stopAnim());
 
         // The rank goes up when the bar fills, or when the number of claims equals the number of
@@ -345,8 +345,8 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
     {
         // Hides the earnings popup after one play of the milestone animation clip.
         yield return new WaitForSeconds(MileStone._instance.milestoneAnimClip.length);
-        DailyMission._instace.EarningMoneyTextObject.SetActive(false);
-        DailyMission._instace.EarningMoneyTextObject.GetComponent<Animator>().enabled = false;
+        DailyMission._instance.EarningMoneyTextObject.SetActive(false);
+        DailyMission._instance.EarningMoneyTextObject.GetComponent<Animator>().enabled = false;
     }
 
     /// <summary>
