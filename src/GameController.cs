@@ -912,7 +912,6 @@ public class GameController : MonoBehaviour
             SM.AddBodyPart();
         }
         isReMatch = true;
-        SCORE = SCORE;
         // This asks Update to preload the next rewarded ad, so the video button can be offered at
         // the next game over.
         settRequestReward = true;
@@ -1074,7 +1073,6 @@ public class GameController : MonoBehaviour
         {
             gameType = GameType.Endless;
             GameChallenge.SetActive(false);
-            int points = 4;
             FoodManager.x = 4;
         }
     }

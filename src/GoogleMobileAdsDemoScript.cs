@@ -162,8 +162,6 @@ private void RequestBanner()
 
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
         // GameController._instance must exist when this event fires; the flag is the only thing a
         // completed video changes.
         GameController._instance.isReward = true;

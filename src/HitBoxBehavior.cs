@@ -878,8 +878,8 @@ public class HitBoxBehavior : MonoBehaviour {
 				// The integer Random.Range excludes its upper bound, so 10 to 99 points are added.
 				int coins = Random.Range (10, 100);
 				GameController.SCORE += coins;
-				GameObject santa_close = (GameObject)Instantiate (SantaSpecialEffect, collision.gameObject.transform.position, Quaternion.identity);
-				GameObject coin = (GameObject)Instantiate (SantaSpecialEffectCoin, collision.gameObject.transform.position, Quaternion.identity);
+				GameObject santa_close = Instantiate (SantaSpecialEffect, collision.gameObject.transform.position, Quaternion.identity);
+				GameObject coin = Instantiate (SantaSpecialEffectCoin, collision.gameObject.transform.position, Quaternion.identity);
 				// The amount is handed to the coin effect so that effect can show the same number
 				// that was scored.
 				coin.GetComponent<DiamondMovingAnim> ().coin = coins;

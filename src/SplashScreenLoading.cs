@@ -16,7 +16,7 @@ public class SplashScreenLoading : MonoBehaviour
     {
         _instance = this;
         // hintString needs at least one entry, or the index is out of range.
-        InfoText.text = ""+hintString[Random.Range (0, hintString.Length)];
+        InfoText.text = hintString[Random.Range (0, hintString.Length)];
     }
     // Start is called before the first frame update
     public IEnumerator Start()

@@ -110,7 +110,6 @@ public class data : MonoBehaviour
             }
         }
         dbPath = "URI=file:" + filepath;
-        dbPath = "URI=file:" + filepath;
         dbconn = new Mono.Data.Sqlite.SqliteConnection(dbPath);
         dbconn.Open();
         // The saved progress can only be written once the connection points at the fresh copy.
@@ -250,7 +249,7 @@ public class data : MonoBehaviour
         string sqlQuery = "UPDATE MissionDetails set checkComplete = 1 where id = " + a.ToString();
         dbcmd = dbconn.CreateCommand();
         dbcmd.CommandText = sqlQuery;
-        int reader = dbcmd.ExecuteNonQuery();
+        dbcmd.ExecuteNonQuery();
         // closing Sql Query
         dbcmd.Dispose();
         dbcmd = null;

@@ -39,10 +39,6 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
     /// </summary>
     float[] missionRankingNo = { 0.1f, 0.1f, 0.3f, 0.2f, 0.2f, 0.3f, 0.3f, 0.2f, 0.3f, 0.3f, 0.3f, 0.3f, 0.3f, 0.3f };
     float rankingValue;
-    float temp;
-
-    float temp1;
-    float temp2;
     // Start is called before the first frame update
 
     bool isRankingSliderMove;
@@ -144,7 +140,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
             }
             else
             {
-                filler.fillAmount = (float)PlayerPrefs.GetFloat("playtime") / MissionChallenge._instance.Mission8gameTimer;
+                filler.fillAmount = PlayerPrefs.GetFloat("playtime") / MissionChallenge._instance.Mission8gameTimer;
                 // Playtime is stored in fractional seconds and rounded up for display, so 12.1
                 // shows as 13.
                 fillerText.text = (int)Math.Ceiling(PlayerPrefs.GetFloat("playtime")) + "/" + MissionChallenge._instance.Mission8gameTimer;
@@ -275,7 +271,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
         // Adds this card's gain to the rank bar and caps it at 1. For example, 0.9 + 0.3 gives
         // 1.2, which is clamped to 1.
-        rankingValue = PlayerPrefs.GetFloat("ranking", 0f) + ranking; ;
+        rankingValue = PlayerPrefs.GetFloat("ranking", 0f) + ranking;
         if (rankingValue >= 1)
         {
             rankingValue = 1;

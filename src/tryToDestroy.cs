@@ -14,6 +14,6 @@ public class tryToDestroy : MonoBehaviour
 	void Update () 
 	{
 		// Copies the snake's parts label every frame, so SM must stay assigned.
-		GetComponent<TextMesh>().text = ((object)SM.PartsAmountTextMesh.text).ToString();
+		GetComponent<TextMesh>().text = SM.PartsAmountTextMesh.text;
 	}
 }

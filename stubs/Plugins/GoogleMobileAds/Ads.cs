@@ -76,8 +76,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        public string Type { get; set; }
-        public double Amount { get; set; }
     }
 
     public class AdFailedToLoadEventArgs : EventArgs
@@ -123,7 +121,7 @@ namespace GoogleMobileAds.Api
             if (OnAdStarted != null)
                 OnAdStarted(this, EventArgs.Empty);
             if (OnAdRewarded != null)
-                OnAdRewarded(this, new Reward { Type = "coins", Amount = 1 });
+                OnAdRewarded(this, new Reward());
             if (OnAdClosed != null)
                 OnAdClosed(this, EventArgs.Empty);
         }
