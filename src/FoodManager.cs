@@ -37,8 +37,8 @@ public class FoodManager : MonoBehaviour
     public GameObject santaPower;
 
 
-    public static bool isSpwanPower = false;
-    public static bool isSpawnMegnet1;
+    public static bool isSpawnPower = false;
+    public static bool isSpawnMagnet;
     public static bool isSpawnShield = false;
 
     public float timeToSpawnDPower;
@@ -53,7 +53,7 @@ public class FoodManager : MonoBehaviour
 
     public int[] openPowerAfterMilestone;
 
-    public static int x;
+    public static int powerNo;
 
     GameObject boxInstance, boxInstance1, boxInstance2, boxInstance3;
     public BlocksManager blockManager;
@@ -148,18 +148,18 @@ public class FoodManager : MonoBehaviour
                 {
                     // RandomList must not be empty. Its entries decide which powers Arcade can
                     // roll, and a repeated value raises that power's odds.
-                    x = GameController._instance.RandomList[UnityEngine.Random.Range(0, GameController._instance.RandomList.Count)];
-                    print(GameController._instance.RandomList.Count + "...Arcade...." + x);
+                    powerNo = GameController._instance.RandomList[UnityEngine.Random.Range(0, GameController._instance.RandomList.Count)];
+                    print(GameController._instance.RandomList.Count + "...Arcade...." + powerNo);
 
                 }
                 else
                 {
                     // The integer Range excludes 4, so Classic only rolls nothing, magnet, 2x
                     // speed or 2x score.
-                    x = UnityEngine.Random.Range(0, 4);
+                    powerNo = UnityEngine.Random.Range(0, 4);
                 }
 
-                random = x;
+                random = powerNo;
                 // Zero spawns nothing, and any value above 5 also falls through to the diamond.
                 if (random == 0)
                 {
@@ -226,18 +226,18 @@ public class FoodManager : MonoBehaviour
             }
 
             Vector3 pos = new Vector3(x, y, 0);
-            int x1;
+            int roll;
             // Each slot gets food with odds of 1 in (100 - appearanceFrequency). A value of 80
             // gives 1 in 20, and 100 or more fills every slot.
             if (appearanceFrequency < 100)
             {
-                x1 = UnityEngine.Random.Range(0, (100 - appearanceFrequency));
+                roll = UnityEngine.Random.Range(0, (100 - appearanceFrequency));
             }
             else
             {
-                x1 = 1;
+                roll = 1;
             }
-            if (x1 == 1)
+            if (roll == 1)
             {
                 boxInstance = Instantiate(FoodPrefab, pos, Quaternion.identity, transform);
             }

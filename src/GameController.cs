@@ -67,7 +67,7 @@ public class GameController : MonoBehaviour
 
     #endregion
 
-    private bool isClickeOnHome;
+    private bool isClickedOnHome;
     public GameObject milestonPopUp;
     public GameObject dailyMissionPopUp;
     public static GameController _instance;
@@ -98,10 +98,10 @@ public class GameController : MonoBehaviour
     public float setDestroyerTime;
     public float set2xSpeedTime;
     public float set2xScoreTime;
-    float orignalTimer;
-    float origanDestroyerTime;
-    float origan2xSpeedTime;
-    float origan2xScoreTime;
+    float originalMagnetTimer;
+    float originalDestroyerTime;
+    float original2xSpeedTime;
+    float original2xScoreTime;
     #endregion
 
     #region POWERS
@@ -138,7 +138,7 @@ public class GameController : MonoBehaviour
     #endregion
     public GameObject quitPopupObject;
 
-    private bool settRequestReward;
+    private bool requestReward;
     public bool isReMatch;
 
     public float timer;
@@ -270,10 +270,10 @@ public class GameController : MonoBehaviour
 
         // The Inspector durations are captured as originals before any countdown changes them;
         // every reset and gauge fill divides by these, so a zero duration would make the fill NaN.
-        orignalTimer = setMagnetTimer;
-        origanDestroyerTime = setDestroyerTime;
-        origan2xSpeedTime = set2xSpeedTime;
-        origan2xScoreTime = set2xScoreTime;
+        originalMagnetTimer = setMagnetTimer;
+        originalDestroyerTime = setDestroyerTime;
+        original2xSpeedTime = set2xSpeedTime;
+        original2xScoreTime = set2xScoreTime;
 
         SetMenu();
 
@@ -316,11 +316,11 @@ public class GameController : MonoBehaviour
     /// <summary>
     /// Every fifth end of a session, the rating prompt is shown once before going home, unless the
     /// player has already rated ("Rate" == 1). The counter then resets so the prompt comes round
-    /// again. isClickeOnHome lets "Not now" return here.
+    /// again. isClickedOnHome lets "Not now" return here.
     /// </summary>
     public void gotoHome()
     {
-        isClickeOnHome = true;
+        isClickedOnHome = true;
         if (PlayerPrefs.GetInt("counter", 0) == 4 && PlayerPrefs.GetInt("Rate", 0) != 1)
         {
             gameoverCanvas.SetActive(false);
@@ -381,7 +381,7 @@ public class GameController : MonoBehaviour
     }
     public void quiteYesBtn()
     {
-        StartCoroutine(LoadingScreenOpn("Quit"));
+        StartCoroutine(LoadingScreenOpen("Quit"));
     }
     #endregion
 
@@ -458,9 +458,9 @@ public class GameController : MonoBehaviour
         }
         // This is a one-shot flag: it is cleared before the request so the ad is loaded at most
         // once per continue.
-        if (settRequestReward)
+        if (requestReward)
         {
-            settRequestReward = false;
+            requestReward = false;
             if (!AdManager.IsRewardedAdReady())
             {
                 AdManager.LoadRewardedAd();
@@ -537,12 +537,12 @@ public class GameController : MonoBehaviour
                     MagnetPowerSliderImge.SetActive(true);
                     setMagnetTimer -= Time.deltaTime;
                     MagnetPowerSliderImge.transform.GetChild(0).GetComponent<Button>().interactable = true;
-                    MagnetPowerSliderImge.GetComponent<Image>().fillAmount = setMagnetTimer / orignalTimer;
+                    MagnetPowerSliderImge.GetComponent<Image>().fillAmount = setMagnetTimer / originalMagnetTimer;
 
                     if (setMagnetTimer < 0)
                     {
                         UIManager.isMpower = false;
-                        setMagnetTimer = orignalTimer;
+                        setMagnetTimer = originalMagnetTimer;
 
                         PlayerPrefs.SetInt("MagnetPower", 0);
                         PlayerPrefs.SetInt("MagnetPowerCount", PlayerPrefs.GetInt("MagnetPowerCount", 0) - 1);
@@ -559,7 +559,7 @@ public class GameController : MonoBehaviour
                     setDestroyerTime -= Time.deltaTime;
                     SM.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
                     ShieldPowerSliderImge.transform.GetChild(0).GetComponent<Button>().interactable = true;
-                    ShieldPowerSliderImge.GetComponent<Image>().fillAmount = setDestroyerTime / origanDestroyerTime;
+                    ShieldPowerSliderImge.GetComponent<Image>().fillAmount = setDestroyerTime / originalDestroyerTime;
 
                     if (setDestroyerTime < 0)
                     {
@@ -574,7 +574,7 @@ public class GameController : MonoBehaviour
                         PlayerPrefs.SetInt("DestroyerPowerCount", PlayerPrefs.GetInt("DestroyerPowerCount", 0) - 1);
                         PlayerPrefs.SetInt("MissionDestroyerPower", PlayerPrefs.GetInt("MissionDestroyerPower", 0) + 1);
 
-                        setDestroyerTime = origanDestroyerTime;
+                        setDestroyerTime = originalDestroyerTime;
 
                     }
                 }
@@ -582,9 +582,9 @@ public class GameController : MonoBehaviour
                 // The bomb power fires once per activation: the UIManager flag is cleared right
                 // away. Boxes within 5 units of the head add their remaining life to SCORE and are
                 // set to life 0; for example, two nearby boxes with life 3 and 7 add 10.
-                if (PlayerPrefs.GetInt("Dpower", 0) == 1 && UIManager.isDpwer)
+                if (PlayerPrefs.GetInt("Dpower", 0) == 1 && UIManager.isDpower)
                 {
-                    UIManager.isDpwer = false;
+                    UIManager.isDpower = false;
                     PlayerPrefs.SetInt("MissionBombPowerNo", PlayerPrefs.GetInt("MissionBombPowerNo", 0) + 1);
                     GameObject[] boxes = GameObject.FindGameObjectsWithTag("Box");
                     GameObject[] simpleBoxes = GameObject.FindGameObjectsWithTag("SimpleBox");
@@ -630,7 +630,7 @@ public class GameController : MonoBehaviour
                     // with the destroyer power.
                     ShieldPowerSliderImge.SetActive(true);
                     ShieldPowerSliderImge.transform.GetChild(0).GetComponent<Button>().interactable = true;
-                    ShieldPowerSliderImge.GetComponent<Image>().fillAmount = set2xSpeedTime / origan2xSpeedTime;
+                    ShieldPowerSliderImge.GetComponent<Image>().fillAmount = set2xSpeedTime / original2xSpeedTime;
                     if (set2xSpeedTime < 0)
                     {
                         UIManager.isSpeedPower = false;
@@ -641,7 +641,7 @@ public class GameController : MonoBehaviour
                         SM.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
                         ShieldPowerSliderImge.SetActive(false);
                         ShieldPowerSliderImge.GetComponent<Image>().fillAmount = 1;
-                        set2xSpeedTime = origan2xSpeedTime;
+                        set2xSpeedTime = original2xSpeedTime;
                         PlayerPrefs.SetInt("2xSpeedPowerNo", PlayerPrefs.GetInt("2xSpeedPowerNo", 0) - 1);
 
                         PlayerPrefs.SetInt("MissionSpeedPowerNo", PlayerPrefs.GetInt("MissionSpeedPowerNo", 0) + 1);
@@ -653,7 +653,7 @@ public class GameController : MonoBehaviour
                     ScorePowerSliderImge.SetActive(true);
                     set2xScoreTime -= Time.deltaTime;
 
-                    ScorePowerSliderImge.GetComponent<Image>().fillAmount = set2xScoreTime / origan2xScoreTime;
+                    ScorePowerSliderImge.GetComponent<Image>().fillAmount = set2xScoreTime / original2xScoreTime;
                     if (set2xScoreTime < 0)
                     {
                         UIManager.isScorePower = false;
@@ -661,7 +661,7 @@ public class GameController : MonoBehaviour
                         PlayerPrefs.SetInt("2xScorePowerCount", 0);
                         ScorePowerSliderImge.SetActive(false);
                         ScorePowerSliderImge.GetComponent<Image>().fillAmount = 1;
-                        set2xScoreTime = origan2xScoreTime;
+                        set2xScoreTime = original2xScoreTime;
                         PlayerPrefs.SetInt("2xScorePowerNo", PlayerPrefs.GetInt("2xScorePowerNo", 0) - 1);
                         PlayerPrefs.SetInt("MissionScorePowerNo", PlayerPrefs.GetInt("MissionScorePowerNo", 0) + 1);
                     }
@@ -729,12 +729,12 @@ public class GameController : MonoBehaviour
                     MagnetPowerSliderImge.SetActive(true);
                     setMagnetTimer -= Time.deltaTime;
                     MagnetPowerSliderImge.transform.GetChild(0).GetComponent<Button>().interactable = true;
-                    MagnetPowerSliderImge.GetComponent<Image>().fillAmount = setMagnetTimer / orignalTimer;
+                    MagnetPowerSliderImge.GetComponent<Image>().fillAmount = setMagnetTimer / originalMagnetTimer;
 
                     if (setMagnetTimer < 0)
                     {
                         UIManager.isMpower = false;
-                        setMagnetTimer = orignalTimer;
+                        setMagnetTimer = originalMagnetTimer;
 
                         PlayerPrefs.SetInt("MagnetPower_Endless", 0);
                         PlayerPrefs.SetInt("MagnetPowerCount_Endless", PlayerPrefs.GetInt("MagnetPowerCount_Endless", 0) - 1);
@@ -749,7 +749,7 @@ public class GameController : MonoBehaviour
                     setDestroyerTime -= Time.deltaTime;
                     SM.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
                     ShieldPowerSliderImge.transform.GetChild(0).GetComponent<Button>().interactable = true;
-                    ShieldPowerSliderImge.GetComponent<Image>().fillAmount = setDestroyerTime / origanDestroyerTime;
+                    ShieldPowerSliderImge.GetComponent<Image>().fillAmount = setDestroyerTime / originalDestroyerTime;
 
                     if (setDestroyerTime < 0)
                     {
@@ -760,13 +760,13 @@ public class GameController : MonoBehaviour
                         ShieldPowerSliderImge.GetComponent<Image>().fillAmount = 1;
 
                         PlayerPrefs.SetInt("DestroyerPowerCount_Endless", PlayerPrefs.GetInt("DestroyerPowerCount_Endless", 0) - 1);
-                        setDestroyerTime = origanDestroyerTime;
+                        setDestroyerTime = originalDestroyerTime;
                     }
                 }
 
-                if (PlayerPrefs.GetInt("Dpower_Endless", 0) == 1 && UIManager.isDpwer)
+                if (PlayerPrefs.GetInt("Dpower_Endless", 0) == 1 && UIManager.isDpower)
                 {
-                    UIManager.isDpwer = false;
+                    UIManager.isDpower = false;
 
                     GameObject[] boxes = GameObject.FindGameObjectsWithTag("Box");
                     GameObject[] simpleBoxes = GameObject.FindGameObjectsWithTag("SimpleBox");
@@ -804,7 +804,7 @@ public class GameController : MonoBehaviour
                         SM.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
                     ShieldPowerSliderImge.SetActive(true);
                     ShieldPowerSliderImge.transform.GetChild(0).GetComponent<Button>().interactable = true;
-                    ShieldPowerSliderImge.GetComponent<Image>().fillAmount = set2xSpeedTime / origan2xSpeedTime;
+                    ShieldPowerSliderImge.GetComponent<Image>().fillAmount = set2xSpeedTime / original2xSpeedTime;
                     if (set2xSpeedTime < 0)
                     {
                         UIManager.isSpeedPower = false;
@@ -815,7 +815,7 @@ public class GameController : MonoBehaviour
                         SM.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
                         ShieldPowerSliderImge.SetActive(false);
                         ShieldPowerSliderImge.GetComponent<Image>().fillAmount = 1;
-                        set2xSpeedTime = origan2xSpeedTime;
+                        set2xSpeedTime = original2xSpeedTime;
                         PlayerPrefs.SetInt("2xSpeedPowerNo_Endless", PlayerPrefs.GetInt("2xSpeedPowerNo_Endless", 0) - 1);
                     }
                 }
@@ -825,7 +825,7 @@ public class GameController : MonoBehaviour
                     ScorePowerSliderImge.SetActive(true);
                     set2xScoreTime -= Time.deltaTime;
 
-                    ScorePowerSliderImge.GetComponent<Image>().fillAmount = set2xScoreTime / origan2xScoreTime;
+                    ScorePowerSliderImge.GetComponent<Image>().fillAmount = set2xScoreTime / original2xScoreTime;
                     if (set2xScoreTime < 0)
                     {
                         UIManager.isScorePower = false;
@@ -833,7 +833,7 @@ public class GameController : MonoBehaviour
                         PlayerPrefs.SetInt("2xScorePowerCount_Endless", 0);
                         ScorePowerSliderImge.SetActive(false);
                         ScorePowerSliderImge.GetComponent<Image>().fillAmount = 1;
-                        set2xScoreTime = origan2xScoreTime;
+                        set2xScoreTime = original2xScoreTime;
                         PlayerPrefs.SetInt("2xScorePowerNo_Endless", PlayerPrefs.GetInt("2xScorePowerNo_Endless", 0) - 1);
                     }
                 }
@@ -914,7 +914,7 @@ public class GameController : MonoBehaviour
         isReMatch = true;
         // This asks Update to preload the next rewarded ad, so the video button can be offered at
         // the next game over.
-        settRequestReward = true;
+        requestReward = true;
     }
 
     public void startGame()
@@ -941,7 +941,7 @@ public class GameController : MonoBehaviour
     public void StartLoading()
     {
         LoadingScreen.SetActive(true);
-        StartCoroutine(LoadingScreenOpn("Gameplay"));
+        StartCoroutine(LoadingScreenOpen("Gameplay"));
 
     }
     /// <summary>
@@ -949,7 +949,7 @@ public class GameController : MonoBehaviour
     /// the loading screen, then an interstitial, a closing message, and quits about 1.3 s later.
     /// Any other string does nothing.
     /// </summary>
-    IEnumerator LoadingScreenOpn(string Info)
+    IEnumerator LoadingScreenOpen(string Info)
     {
         if (Info == "Gameplay")
         {
@@ -995,10 +995,10 @@ public class GameController : MonoBehaviour
 
             }
             SM.setGame();
-            setMagnetTimer = orignalTimer;
-            setDestroyerTime = origanDestroyerTime;
-            set2xSpeedTime = origan2xSpeedTime;
-            set2xScoreTime = origan2xScoreTime;
+            setMagnetTimer = originalMagnetTimer;
+            setDestroyerTime = originalDestroyerTime;
+            set2xSpeedTime = original2xSpeedTime;
+            set2xScoreTime = original2xScoreTime;
 
             gameState = GameState.GAME;
             EnableCG(GAME_CG);
@@ -1015,10 +1015,10 @@ public class GameController : MonoBehaviour
             DistroyerPowerSliderImge.SetActive(false);
 
             SM.setGame();
-            setMagnetTimer = orignalTimer;
-            setDestroyerTime = origanDestroyerTime;
-            set2xSpeedTime = origan2xSpeedTime;
-            set2xScoreTime = origan2xScoreTime;
+            setMagnetTimer = originalMagnetTimer;
+            setDestroyerTime = originalDestroyerTime;
+            set2xSpeedTime = original2xSpeedTime;
+            set2xScoreTime = original2xScoreTime;
 
             gameState = GameState.GAME;
             EnableCG(GAME_CG);
@@ -1073,7 +1073,7 @@ public class GameController : MonoBehaviour
         {
             gameType = GameType.Endless;
             GameChallenge.SetActive(false);
-            FoodManager.x = 4;
+            FoodManager.powerNo = 4;
         }
     }
 
@@ -1085,7 +1085,7 @@ public class GameController : MonoBehaviour
     /// </summary>
     public void notNowClickRating()
     {
-        if (isClickeOnHome)
+        if (isClickedOnHome)
         {
             gotoHome();
         }
@@ -1123,16 +1123,16 @@ public class GameController : MonoBehaviour
             {
                 SM.BodyParts[x].gameObject.SetActive(true);
             }
-            setMagnetTimer = orignalTimer;
-            setDestroyerTime = origanDestroyerTime;
-            set2xSpeedTime = origan2xSpeedTime;
-            set2xScoreTime = origan2xScoreTime;
+            setMagnetTimer = originalMagnetTimer;
+            setDestroyerTime = originalDestroyerTime;
+            set2xSpeedTime = original2xSpeedTime;
+            set2xScoreTime = original2xScoreTime;
             SM.gameObject.SetActive(true);
             WatchVideo._instance.watchVideoBtn.GetComponent<Image>().fillAmount = 1;
             WatchVideo._instance.remainingTime.text = "10";
-            FoodManager.isSpwanPower = false;
+            FoodManager.isSpawnPower = false;
             FoodManager.generate = false;
-            FoodManager.isSpawnMegnet1 = false;
+            FoodManager.isSpawnMagnet = false;
             FoodManager.generateMagnet = false;
             FoodManager.isSpawnShield = false;
             FoodManager.generateMagnet = false;

@@ -16,7 +16,7 @@ public class UIManager : MonoBehaviour {
 
     public AudioSource audSrc,BgAudioSource;
     public  Button MusicBtn,SFXBtn, PauseMusicBtn,PauseSFXBtn, PauseMusicBtn1, PauseSFXBtn1;
-	public		static	bool	isMpower	,	isDpwer	,	isSpower,isScorePower,isSpeedPower;
+	public		static	bool	isMpower	,	isDpower	,	isSpower,isScorePower,isSpeedPower;
 	
 	void Awake(){
 		// Starts the game service before Start requests leaderboard scores. Init is skipped when
@@ -292,7 +292,7 @@ public class UIManager : MonoBehaviour {
 				{
 					powerSoundManager._instance.playSound();
 				}
-				isDpwer = true;
+				isDpower = true;
 			}
 	    }
 	    else
@@ -305,7 +305,7 @@ public class UIManager : MonoBehaviour {
 				{
 					powerSoundManager._instance.playSound();
 				}
-				isDpwer = true;
+				isDpower = true;
 			}
 		}
 	}
