@@ -404,21 +404,21 @@ public class DailyMission : MonoBehaviour {
         isMission9Activate = true;
     }
     /// <summary>
-    /// This picks random targets for mission number a and saves them to PlayerPrefs. It marks
-    /// "mission{a}" = 1 (assigned), then fills slot no (1 or 2) in both this menu and
+    /// This picks random targets for mission missionNo and saves them to PlayerPrefs. It marks
+    /// "mission{missionNo}" = 1 (assigned), then fills slot no (1 or 2) in both this menu and
     /// GameController's in-game panel.
     /// </summary>
-    void generateMission(int a , int no) {
+    void generateMission(int missionNo , int no) {
 
 		if(no == 1) {
 
 
-			MySelectmMissionNo[0] = a;
+			MySelectmMissionNo[0] = missionNo;
 
 			// Mission number 10 is the score goal; it is driven by isMission1Activate and stored
 			// under "mission10", so the number and the flag name differ by design of the mapping
 			// in button1Click and button2Click.
-			if (a == 10)
+			if (missionNo == 10)
 			{ //Gain score x points {{score}}/{{max}}
 				// The condition is equivalent to best score > 80. For example, a best of 200 gives
 				// a target from 150 up to 250, while a best of 60 gives 30 to 99.
@@ -449,7 +449,7 @@ public class DailyMission : MonoBehaviour {
 
 				GameController._instance.missionInfo1_1Text.text = GameController.SCORE.ToString() + "/" + PlayerPrefs.GetInt("MissionScore", score).ToString();
 			}
-			else if (a == 2)
+			else if (missionNo == 2)
 			{ //Destroy blocks with  life ≥ {{studded}} by hitting with head {{crush}} times. {{toCrushBlock}}/{{crushedBlock}} 
 				// The condition means the best score is well above 400. For example, a best of 500
 				// gives 500/5 - 50 = 50, so the block life is 15 to 49 and the hit count is 25 to
@@ -478,7 +478,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("MissionHitBox", 0) / (float)PlayerPrefs.GetInt("MissionHit", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("MissionHitBox", 0).ToString() + "/" + PlayerPrefs.GetInt("MissionHit", score).ToString();
 			}
-			else if (a == 3)
+			else if (missionNo == 3)
 			{ //Get snake length ≥ {{length}} in signle game run. {{currentLength}}/{{length}}
 				snakeLength = UnityEngine.Random.Range(50, 100);
 				PlayerPrefs.SetInt("missionSnakeLength", snakeLength);
@@ -495,7 +495,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)GameController._instance.SM.BodyParts.Count / (float)PlayerPrefs.GetInt("missionSnakeLength", 0);
 				GameController._instance.missionInfo1_1Text.text = GameController._instance.SM.BodyParts.Count.ToString() + "/" + PlayerPrefs.GetInt("missionSnakeLength", score).ToString();
 			}
-			else if (a == 4)
+			else if (missionNo == 4)
 			{ //Die in score s such that  {{lowerScore}} ≤ s ≤ {{upperScore}}
 				// The ranges do not overlap (min is 30 to 49, max is 55 to 69), so minScore is
 				// always below maxScore.
@@ -518,7 +518,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0;
 				GameController._instance.missionInfo1_1Text.text = String.Empty;
 			}
-			else if (a == 5)
+			else if (missionNo == 5)
 			{ //Activate x no of magnet powers  {{magnet}}/{{no of magnet}} 
 				noMagnetPower = UnityEngine.Random.Range(10, 30);
 				PlayerPrefs.SetInt("missionMagnetNo", noMagnetPower);
@@ -535,7 +535,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Magnetmission", 0) / (float)PlayerPrefs.GetInt("missionMagnetNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Magnetmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionMagnetNo", score).ToString();
 			}
-			else if (a == 6)
+			else if (missionNo == 6)
 			{ //Activate x no ofspeed stone powers//{{speedStone}}/{{no of speed stone}} 
 				noSpeedPower = UnityEngine.Random.Range(10, 30);
 				PlayerPrefs.SetInt("missionSpeedNo", noSpeedPower);
@@ -552,7 +552,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Speedmission", 0) / (float)PlayerPrefs.GetInt("missionSpeedNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Speedmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionSpeedNo", score).ToString();
 			}
-			else if (a == 7)
+			else if (missionNo == 7)
 			{ //Activate x no of score stone power {{scoreStone}}/{{noofscorestone}} 
 				noScorePower = UnityEngine.Random.Range(10, 30);
 				PlayerPrefs.SetInt("missionScoreNo", noScorePower);
@@ -569,7 +569,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Scoremission", 0) / (float)PlayerPrefs.GetInt("missionScoreNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Scoremission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionScoreNo", score).ToString();
 			}
-			else if (a == 8)
+			else if (missionNo == 8)
 			{ //Activate x no of bomb powers {{bomb}}/{{no of bombs}}  
 				noBombPower = UnityEngine.Random.Range(10, 30);
 				PlayerPrefs.SetInt("missionBombNo", noBombPower);
@@ -586,7 +586,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Bombmission", 0) / (float)PlayerPrefs.GetInt("missionBombNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Bombmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionBombNo", score).ToString();
 			}
-			else if (a == 9)
+			else if (missionNo == 9)
 			{  //Hit boxes with life {{min}} {{minCrush}} times {{toCrushBox}}/{{crushedBox}} and hit boxes with life {{max}} {{maxCrush}} times {{toCrushBox}}/{{crushedBox2}}
 				// Each life and each hit count is drawn independently from 30 to 59 and 20 to 39,
 				// so the "Min" value can exceed the "Max" one.
@@ -636,8 +636,8 @@ public class DailyMission : MonoBehaviour {
 			}
 		}
 		else if( no == 2) {
-			MySelectmMissionNo[1] = a;
-			if (a == 10)
+			MySelectmMissionNo[1] = missionNo;
+			if (missionNo == 10)
 			{ //Gain score x points {{score}}/{{max}}
 				// Same score-target rule as slot 1. Both slots share the "MissionScore" key and
 				// the score field.
@@ -666,7 +666,7 @@ public class DailyMission : MonoBehaviour {
 
 				GameController._instance.missionInfo2_1Text.text = GameController.SCORE.ToString() + "/" + PlayerPrefs.GetInt("MissionScore", score).ToString();
 			}
-			else if (a == 2)
+			else if (missionNo == 2)
 			{ //Hit boxes with life ≥ {{studded}} by hitting with head {{crush}} times. {{toCrushBlock}}/{{crushedBlock}} 
 				// Same block rule as slot 1. For example, a best of 500 gives life 15 to 49.
 				if(GameController.BESTSCORE/5-50 > 30) {
@@ -691,7 +691,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("MissionHitBox", 0) / (float)PlayerPrefs.GetInt("MissionHit", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("MissionHitBox", 0).ToString() + "/" + PlayerPrefs.GetInt("MissionHit", score).ToString();
 			}
-			else if (a == 3)
+			else if (missionNo == 3)
 			{ //Get snake length ≥ {{length}} in signle game run. {{currentLength}}/{{length}}
 				snakeLength = UnityEngine.Random.Range(50, 100);
 				PlayerPrefs.SetInt("missionSnakeLength", snakeLength);
@@ -708,7 +708,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)GameController._instance.SM.BodyParts.Count / (float)PlayerPrefs.GetInt("missionSnakeLength", 0);
 				GameController._instance.missionInfo2_1Text.text = GameController._instance.SM.BodyParts.Count.ToString() + "/" + PlayerPrefs.GetInt("missionSnakeLength", score).ToString();
 			}
-			else if (a == 4)
+			else if (missionNo == 4)
 			{ //Die in score s such that  {{lowerScore}} ≤ s ≤ {{upperScore}}
 				maxScore = UnityEngine.Random.Range(55, 70);
 				minScore = UnityEngine.Random.Range(30, 50);
@@ -728,7 +728,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.missionInfo2_1Text.text = String.Empty;
 
 			}
-			else if (a == 5)
+			else if (missionNo == 5)
 			{ //Activate x no of magnet powers  {{magnet}}/{{no of magnet}} 
 				noMagnetPower = UnityEngine.Random.Range(10, 30);
 				PlayerPrefs.SetInt("missionMagnetNo", noMagnetPower);
@@ -745,7 +745,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Magnetmission", 0) / (float)PlayerPrefs.GetInt("missionMagnetNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Magnetmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionMagnetNo", 0).ToString();
 			}
-			else if (a == 6)
+			else if (missionNo == 6)
 			{ //Activate x no ofspeed stone powers//{{speedStone}}/{{no of speed stone}} 
 				noSpeedPower = UnityEngine.Random.Range(10, 30);
 				PlayerPrefs.SetInt("missionSpeedNo", noSpeedPower);
@@ -762,7 +762,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Speedmission", 0) / (float)PlayerPrefs.GetInt("missionSpeedNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Speedmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionSpeedNo", score).ToString();
 			}
-			else if (a == 7)
+			else if (missionNo == 7)
 			{ //Activate x no of score stone power {{scoreStone}}/{{noofscorestone}} 
 				noScorePower = UnityEngine.Random.Range(10, 30);
 				PlayerPrefs.SetInt("missionScoreNo", noScorePower);
@@ -779,7 +779,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Scoremission", 0) / (float)PlayerPrefs.GetInt("missionScoreNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Scoremission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionScoreNo", score).ToString();
 			}
-			else if (a == 8)
+			else if (missionNo == 8)
 			{ //Activate x no of bomb powers {{bomb}}/{{no of bombs}}  
 				noBombPower = UnityEngine.Random.Range(10, 30);
 				PlayerPrefs.SetInt("missionBombNo", noBombPower);
@@ -796,7 +796,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Bombmission", 0) / (float)PlayerPrefs.GetInt("missionBombNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Bombmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionBombNo", score).ToString();
 			}
-			else if (a == 9)
+			else if (missionNo == 9)
 			{  //hit boxes with life {{min}} {{minCrush}} times {{toCrushBox}}/{{crushedBox}} and hit boxes with life {{max}} {{maxCrush}} times {{toCrushBox}}/{{crushedBox2}}
 				MinBlockLife = UnityEngine.Random.Range(30, 60);
 				MaxBlockLife = UnityEngine.Random.Range(30, 60);
@@ -845,13 +845,13 @@ public class DailyMission : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Refreshes slot no's texts and bars for mission a from the fields loaded in Start, without
+	/// Refreshes slot no's texts and bars for mission missionNo from the fields loaded in Start, without
 	/// drawing new targets. Both menus are updated.
 	/// </summary>
-	void infoPrint(int a, int no  ) {
+	void infoPrint(int missionNo, int no  ) {
 
 		if(no == 1) {
-			if (a == 10)
+			if (missionNo == 10)
 			{ //Gain score x points {{score}}/{{max}}
 				// The score field was loaded from "MissionScore" in Start, so this matches the
 				// saved target.
@@ -872,7 +872,7 @@ public class DailyMission : MonoBehaviour {
 
 				GameController._instance.missionInfo1_1Text.text = GameController.SCORE.ToString() + "/" + PlayerPrefs.GetInt("MissionScore", score).ToString();
 			}
-			else if (a == 2)
+			else if (missionNo == 2)
 			{ //Destroy blocks with  life ≥ {{studded}} by hitting with head {{crush}} times. {{toCrushBlock}}/{{crushedBlock}} 
 				misssion1Intro.text = ("hit " + noOfHitBlock + " has box life " + blockLife).ToString();
 				filler1_1.gameObject.SetActive(true);
@@ -888,7 +888,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("MissionHitBox", 0) / (float)PlayerPrefs.GetInt("MissionHit", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("MissionHitBox", 0).ToString() + "/" + PlayerPrefs.GetInt("MissionHit", score).ToString();
 			}
-			else if (a == 3)
+			else if (missionNo == 3)
 			{ //Get snake length ≥ {{length}} in signle game run. {{currentLength}}/{{length}}
 				misssion1Intro.text = ("Get Snack Length >= " + snakeLength).ToString();
 				filler1_1.gameObject.SetActive(true);
@@ -903,7 +903,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)GameController._instance.SM.BodyParts.Count / (float)PlayerPrefs.GetInt("missionSnakeLength", 0);
 				GameController._instance.missionInfo1_1Text.text = GameController._instance.SM.BodyParts.Count.ToString() + "/" + PlayerPrefs.GetInt("missionSnakeLength", score).ToString();
 			}
-			else if (a == 4)
+			else if (missionNo == 4)
 			{ //Die in score s such that  {{lowerScore}} ≤ s ≤ {{upperScore}}
 
 				misssion1Intro.text = ("die between " + minScore + " and " + maxScore + " Score").ToString();
@@ -919,7 +919,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0;
 				GameController._instance.missionInfo1_1Text.text = String.Empty;
 			}
-			else if (a == 5)
+			else if (missionNo == 5)
 			{ //Activate x no of magnet powers  {{magnet}}/{{no of magnet}} 
 				misssion1Intro.text = ("collect " + noMagnetPower + "no of Magnet Power").ToString();
 				filler1_1.gameObject.SetActive(true);
@@ -933,7 +933,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Magnetmission", 0) / (float)PlayerPrefs.GetInt("missionMagnetNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Magnetmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionMagnetNo", score).ToString();
 			}
-			else if (a == 6)
+			else if (missionNo == 6)
 			{ //Activate x no ofspeed stone powers//{{speedStone}}/{{no of speed stone}} 
 				misssion1Intro.text = ("collect " + noSpeedPower + "no of Speed Power").ToString();
 				filler1_1.gameObject.SetActive(true);
@@ -947,7 +947,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Speedmission", 0) / (float)PlayerPrefs.GetInt("missionSpeedNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Speedmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionSpeedNo", score).ToString();
 			}
-			else if (a == 7)
+			else if (missionNo == 7)
 			{ //Activate x no of score stone power {{scoreStone}}/{{noofscorestone}} 
 				misssion1Intro.text = ("collect " + noScorePower + "no of Score Power").ToString();
 				filler1_1.gameObject.SetActive(true);
@@ -961,7 +961,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Scoremission", 0) / (float)PlayerPrefs.GetInt("missionScoreNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Scoremission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionScoreNo", score).ToString();
 			}
-			else if (a == 8)
+			else if (missionNo == 8)
 			{ //Activate x no of bomb powers {{bomb}}/{{no of bombs}}  
 				misssion1Intro.text = ("collect " + noBombPower + "no of Bomb Power").ToString();
 				filler1_1.gameObject.SetActive(true);
@@ -975,7 +975,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler1_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Bombmission", 0) / (float)PlayerPrefs.GetInt("missionBombNo", 0);
 				GameController._instance.missionInfo1_1Text.text = PlayerPrefs.GetInt("Bombmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionBombNo", score).ToString();
 			}
-			else if (a == 9)
+			else if (missionNo == 9)
 			{  //Hit boxes with life {{min}} {{minCrush}} times {{toCrushBox}}/{{crushedBox}} and hit boxes with life {{max}} {{maxCrush}} times {{toCrushBox}}/{{crushedBox2}}
 				misssion1Intro.text = ("hit " + MinNoOfHitBlock + " has box life " + MinBlockLife + " and hit " + MaxNoOfHitBlock + " has box life " + MaxBlockLife).ToString();
 				filler1_1.gameObject.SetActive(true);
@@ -1011,7 +1011,7 @@ public class DailyMission : MonoBehaviour {
 
 		}
 		else if( no == 2) {
-			if (a == 10)
+			if (missionNo == 10)
 			{ //Gain score x points {{score}}/{{max}}
 				mission2Intro.text = ("Get " + score +  "...").ToString();
 				filler2_1.gameObject.SetActive(true);
@@ -1030,7 +1030,7 @@ public class DailyMission : MonoBehaviour {
 
 				GameController._instance.missionInfo2_1Text.text = GameController.SCORE.ToString() + "/" + PlayerPrefs.GetInt("MissionScore", score).ToString();
 			}
-			else if (a == 2)
+			else if (missionNo == 2)
 			{ //Destroy blocks with  life ≥ {{studded}} by hitting with head {{crush}} times. {{toCrushBlock}}/{{crushedBlock}} 
 				mission2Intro.text = ("hit " + noOfHitBlock + " has box life " + blockLife).ToString();
 				filler2_1.gameObject.SetActive(true);
@@ -1043,7 +1043,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("MissionHitBox", 0) / (float)PlayerPrefs.GetInt("MissionHit", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("MissionHitBox", 0).ToString() + "/" + PlayerPrefs.GetInt("MissionHit", score).ToString();
 			}
-			else if (a == 3)
+			else if (missionNo == 3)
 			{ //Get snake length ≥ {{length}} in signle game run. {{currentLength}}/{{length}}
 				mission2Intro.text = ("Get Snack Length >= " + snakeLength).ToString();
 				filler2_1.gameObject.SetActive(true);
@@ -1058,7 +1058,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.missionInfo2_1Text.text = GameController._instance.SM.BodyParts.Count.ToString() + "/" + PlayerPrefs.GetInt("missionSnakeLength", score).ToString();
 
 			}
-			else if (a == 4)
+			else if (missionNo == 4)
 			{ //Die in score s such that  {{lowerScore}} ≤ s ≤ {{upperScore}}
 				mission2Intro.text = ("die between " + minScore + " and " + maxScore + " Score").ToString();
 				filler2_1.gameObject.SetActive(true);
@@ -1072,7 +1072,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 0;
 				GameController._instance.missionInfo2_1Text.text = String.Empty;
 			}
-			else if (a == 5)
+			else if (missionNo == 5)
 			{ //Activate x no of magnet powers  {{magnet}}/{{no of magnet}} 
 				mission2Intro.text = ("collect " + noMagnetPower + "no of Magnet Power").ToString();
 				filler2_1.gameObject.SetActive(true);
@@ -1086,7 +1086,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Magnetmission", 0) / (float)PlayerPrefs.GetInt("missionMagnetNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Magnetmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionMagnetNo", score).ToString();
 			}
-			else if (a == 6)
+			else if (missionNo == 6)
 			{ //Activate x no ofspeed stone powers//{{speedStone}}/{{no of speed stone}} 
 				mission2Intro.text = ("collect " + noSpeedPower + "no of Speed Power").ToString();
 				filler2_1.gameObject.SetActive(true);
@@ -1100,7 +1100,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Speedmission", 0) / (float)PlayerPrefs.GetInt("missionSpeedNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Speedmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionSpeedNo", score).ToString();
 			}
-			else if (a == 7)
+			else if (missionNo == 7)
 			{ //Activate x no of score stone power {{scoreStone}}/{{noofscorestone}} 
 				mission2Intro.text = ("collect " + noScorePower + "no of Score Power").ToString();
 				filler2_1.gameObject.SetActive(true);
@@ -1114,7 +1114,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Scoremission", 0) / (float)PlayerPrefs.GetInt("missionScoreNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Scoremission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionScoreNo", score).ToString();
 			}
-			else if (a == 8)
+			else if (missionNo == 8)
 			{ //Activate x no of bomb powers {{bomb}}/{{no of bombs}}  
 				mission2Intro.text = ("collect " + noBombPower + "no of Bomb Power").ToString();
 				filler2_1.gameObject.SetActive(true);
@@ -1128,7 +1128,7 @@ public class DailyMission : MonoBehaviour {
 				GameController._instance.filler2_1.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = (float)PlayerPrefs.GetInt("Bombmission", 0) / (float)PlayerPrefs.GetInt("missionBombNo", 0);
 				GameController._instance.missionInfo2_1Text.text = PlayerPrefs.GetInt("Bombmission", 0).ToString() + "/" + PlayerPrefs.GetInt("missionBombNo", score).ToString();
 			}
-			else if (a == 9)
+			else if (missionNo == 9)
 			{  //hit boxes with life {{min}} {{minCrush}} times {{toCrushBox}}/{{crushedBox}} and hit boxes with life {{max}} {{maxCrush}} times {{toCrushBox}}/{{crushedBox2}}
 				mission2Intro.text = ("hit " + MinNoOfHitBlock + " has box life " + MinBlockLife + " and hit " + MaxNoOfHitBlock + " has box life " + MaxBlockLife).ToString();
 				filler2_1.gameObject.SetActive(true);

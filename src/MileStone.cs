@@ -74,21 +74,21 @@ public class MileStone : MonoBehaviour
 
 
         // j counts unlocked milestones and packs them to the front of getMissionNo and
-        // milestoneClaimButtons. val is the 1-based milestone number, advanced for every entry
-        // whether unlocked or not.
+        // milestoneClaimButtons. milestoneNo is the 1-based milestone number, advanced for every
+        // entry whether unlocked or not.
         int j = 0;
-        int val = 1;
+        int milestoneNo = 1;
         // getMissionNo and milestoneClaimButtons must each hold at least as many slots as there
         // are unlocked milestones, or the writes at j throw IndexOutOfRangeException.
         for (int i = 0; i < missionNo.Length; i++)
         {
             if (data._databaseInstance.DatabaseData[missionNo[i]] != 0)
             {
-                getMissionNo[j] = val;
-                milestoneClaimButtons[j].milestoneNo = val;
+                getMissionNo[j] = milestoneNo;
+                milestoneClaimButtons[j].milestoneNo = milestoneNo;
                 j++;
             }
-            val++;
+            milestoneNo++;
         }
 
         // Slots beyond j keep their previous value, so a slot still holding 0 means no milestone

@@ -24,7 +24,7 @@ public class admobdemo : MonoBehaviour {
 				public int width = 320;
 				public int height = 132;
 
-				int x;
+				int nativeAdPosition;
 
 				admob.Admob ad;
 
@@ -39,28 +39,28 @@ public class admobdemo : MonoBehaviour {
 								// NativeAdPosition constant of the same name; every enum value has
 								// a branch.
 								if (adPosition == adPositionEnum.ABSOLUTE) {
-												x = NativeAdPosition.ABSOLUTE;
+												nativeAdPosition = NativeAdPosition.ABSOLUTE;
 								} else if (adPosition == adPositionEnum.BOTTOM_CENTER) {
-												x = NativeAdPosition.BOTTOM_CENTER;
+												nativeAdPosition = NativeAdPosition.BOTTOM_CENTER;
 								} else if (adPosition == adPositionEnum.BOTTOM_LEFT) {
-												x = NativeAdPosition.BOTTOM_LEFT;
+												nativeAdPosition = NativeAdPosition.BOTTOM_LEFT;
 								} else if (adPosition == adPositionEnum.BOTTOM_RIGHT) {
-												x = NativeAdPosition.BOTTOM_RIGHT;
+												nativeAdPosition = NativeAdPosition.BOTTOM_RIGHT;
 								} else if (adPosition == adPositionEnum.MIDDLE_CENTER) {
-												x = NativeAdPosition.MIDDLE_CENTER;
+												nativeAdPosition = NativeAdPosition.MIDDLE_CENTER;
 								} else if (adPosition == adPositionEnum.MIDDLE_LEFT) {
-												x = NativeAdPosition.MIDDLE_LEFT;
+												nativeAdPosition = NativeAdPosition.MIDDLE_LEFT;
 								} else if (adPosition == adPositionEnum.MIDDLE_RIGHT) {
-												x = NativeAdPosition.MIDDLE_RIGHT;
+												nativeAdPosition = NativeAdPosition.MIDDLE_RIGHT;
 								} else if (adPosition == adPositionEnum.TOP_CENTER) {
-												x = NativeAdPosition.TOP_CENTER;
+												nativeAdPosition = NativeAdPosition.TOP_CENTER;
 								} else if (adPosition == adPositionEnum.TOP_LEFT) {
-												x = NativeAdPosition.TOP_LEFT;
+												nativeAdPosition = NativeAdPosition.TOP_LEFT;
 								} else if (adPosition == adPositionEnum.TOP_RIGHT) {
-												x = NativeAdPosition.TOP_RIGHT;
+												nativeAdPosition = NativeAdPosition.TOP_RIGHT;
 								}
 
-								admob.Admob.Instance ().showNativeBannerRelative (new NativeAdSize (width, height), x, 0, nativeBannerID, "defaultNativeBanner");
+								admob.Admob.Instance ().showNativeBannerRelative (new NativeAdSize (width, height), nativeAdPosition, 0, nativeBannerID, "defaultNativeBanner");
 				}
 
 				void initAdmob ()

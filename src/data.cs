@@ -32,7 +32,7 @@ public class data : MonoBehaviour
     private string dbPath;
 
     private bool isNeedUpdateData;
-    private int mydata;
+    private int dataColumn;
    
     public static bool isSet = false;
 
@@ -150,14 +150,14 @@ public class data : MonoBehaviour
         // check Current Rank of player and set new value
         if (PlayerPrefs.GetInt("rank", 0) + 1 > 20)
         {
-            mydata = 20;
+            dataColumn = 20;
         }
         else
         {
-            mydata = PlayerPrefs.GetInt("rank", 0) + 1;
+            dataColumn = PlayerPrefs.GetInt("rank", 0) + 1;
         }
         // creating string Query
-        string sqlQuery = "SELECT data" + mydata + ",checkComplete,claimBtn FROM MissionDetails";
+        string sqlQuery = "SELECT data" + dataColumn + ",checkComplete,claimBtn FROM MissionDetails";
         dbcmd = dbconn.CreateCommand();
         dbcmd.CommandText = sqlQuery;
         //reading the starting with first row
@@ -244,9 +244,9 @@ public class data : MonoBehaviour
     /// <summary>
     /// Only the database row changes. checkComplete keeps its old value until the next read.
     /// </summary>
-    public void changeValueMissionComplete(int a)
+    public void changeValueMissionComplete(int id)
     {
-        string sqlQuery = "UPDATE MissionDetails set checkComplete = 1 where id = " + a.ToString();
+        string sqlQuery = "UPDATE MissionDetails set checkComplete = 1 where id = " + id.ToString();
         dbcmd = dbconn.CreateCommand();
         dbcmd.CommandText = sqlQuery;
         dbcmd.ExecuteNonQuery();

@@ -31,7 +31,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
     public Text MissionIntroText;
 
-    public int vv;
+    public int claimIndex;
 
     /// <summary>
     /// Rank-bar gain per mission, indexed by milestoneNo - 1, so milestoneNo must be 1 to 14. The
@@ -69,10 +69,10 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
             // If the target is still 0 the float result is infinity, or NaN for 0/0.
             filler.fillAmount = (float)PlayerPrefs.GetInt("ChallengeHitBox", 0) / MissionChallenge._instance.Mission1milestoneBrickNo;
             fillerText.text = PlayerPrefs.GetInt("ChallengeHitBox", 0).ToString() + "/" + MissionChallenge._instance.Mission1milestoneBrickNo;
-            // vv is this card's index into claimeBtnDetails, and the state read in updateInfoText
-            // comes from it. The indices are not contiguous (0, 2, 3, 7 ... 22), so each card must
+            // claimIndex is this card's index into claimeBtnDetails, and the state read in
+            // updateInfoText comes from it. The indices are not contiguous (0, 2, 3, 7 ... 22), so each card must
             // keep its own value.
-            vv = 0;
+            claimIndex = 0;
         }
         if (milestoneNo == 2)
         {
@@ -80,7 +80,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
             slider2.SetActive(false);
             filler.fillAmount = (float)PlayerPrefs.GetInt("TotalScore", 0) / MissionChallenge._instance.Mission2Score;
             fillerText.text = PlayerPrefs.GetInt("TotalScore", 0).ToString() + "/" + MissionChallenge._instance.Mission2Score;
-            vv = 2;
+            claimIndex = 2;
         }
         if (milestoneNo == 3)
         {
@@ -91,7 +91,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
             filler2.fillAmount = (float)PlayerPrefs.GetInt("ChallengeHitBox31", 0) / MissionChallenge._instance.Mission3MaxmilestoneScoreLife;
             fillerText2.text = PlayerPrefs.GetInt("ChallengeHitBox31", 0).ToString() + "/" + MissionChallenge._instance.Mission3MaxmilestoneScoreLife;
-            vv = 3;
+            claimIndex = 3;
         }
         if (milestoneNo == 4)
         {
@@ -101,7 +101,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
             // current run rather than a saved total.
             filler.fillAmount = (float)GameController.SCORE / MissionChallenge._instance.Mission4Score;
             fillerText.text = (float)GameController.SCORE + "/" + MissionChallenge._instance.Mission4Score;
-            vv = 7;
+            claimIndex = 7;
         }
         if (milestoneNo == 5)
         {
@@ -109,7 +109,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
             slider2.SetActive(false);
             filler.fillAmount = (float)GameController._instance.SM.BodyParts.Count / MissionChallenge._instance.Mission5SnackLength;
             fillerText.text = (float)GameController._instance.SM.BodyParts.Count + "/" + MissionChallenge._instance.Mission5SnackLength;
-            vv = 8;
+            claimIndex = 8;
         }
         if (milestoneNo == 6)
         {
@@ -117,7 +117,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
             slider2.SetActive(false);
             filler.fillAmount = (float)PlayerPrefs.GetInt("DestoyBoxNo", 0) / MissionChallenge._instance.Mission6DestroyBlockNo;
             fillerText.text = PlayerPrefs.GetInt("DestoyBoxNo", 0).ToString() + "/" + MissionChallenge._instance.Mission6DestroyBlockNo;
-            vv = 9;
+            claimIndex = 9;
         }
         if (milestoneNo == 7)
         {
@@ -125,7 +125,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
             slider2.SetActive(false);
             filler.fillAmount = (float)PlayerPrefs.GetInt("Diamond", 0) / MissionChallenge._instance.Mission7DiamondNo;
             fillerText.text = PlayerPrefs.GetInt("Diamond", 0).ToString() + "/" + MissionChallenge._instance.Mission7DiamondNo;
-            vv = 10;
+            claimIndex = 10;
         }
         if (milestoneNo == 8)
         {
@@ -146,7 +146,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
                 fillerText.text = (int)Math.Ceiling(PlayerPrefs.GetFloat("playtime")) + "/" + MissionChallenge._instance.Mission8gameTimer;
             }
 
-            vv = 11;
+            claimIndex = 11;
         }
         if (milestoneNo == 9)
         {
@@ -157,7 +157,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
             filler2.fillAmount = (float)PlayerPrefs.GetInt("MissionMagneticPowerNo", 0) / MissionChallenge._instance.Mission9MagnetNo;
             fillerText2.text = PlayerPrefs.GetInt("MissionMagneticPowerNo", 0).ToString() + "/" + MissionChallenge._instance.Mission9MagnetNo;
-            vv = 12;
+            claimIndex = 12;
         }
         if (milestoneNo == 10)
         {
@@ -168,7 +168,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
             filler2.fillAmount = (float)PlayerPrefs.GetInt("MissionSpeedPowerNo", 0) / MissionChallenge._instance.Mission10SpeedNo;
             fillerText2.text = PlayerPrefs.GetInt("MissionSpeedPowerNo", 0).ToString() + "/" + MissionChallenge._instance.Mission10SpeedNo;
-            vv = 14;
+            claimIndex = 14;
         }
         if (milestoneNo == 11)
         {
@@ -179,7 +179,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
             filler2.fillAmount = (float)PlayerPrefs.GetInt("MissionScorePowerNo", 0) / MissionChallenge._instance.Mission11ScoreNo;
             fillerText2.text = PlayerPrefs.GetInt("MissionScorePowerNo", 0).ToString() + "/" + MissionChallenge._instance.Mission11ScoreNo;
-            vv = 16;
+            claimIndex = 16;
         }
         if (milestoneNo == 12)
         {
@@ -190,7 +190,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
             filler2.fillAmount = (float)PlayerPrefs.GetInt("MissionScorePowerNo", 0) / MissionChallenge._instance.Mission12ScoreNo;
             fillerText2.text = PlayerPrefs.GetInt("MissionScorePowerNo", 0).ToString() + "/" + MissionChallenge._instance.Mission12ScoreNo;
-            vv = 18;
+            claimIndex = 18;
         }
         if (milestoneNo == 13)
         {
@@ -201,7 +201,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
             filler2.fillAmount = (float)PlayerPrefs.GetInt("MissionMagneticPowerNo", 0) / MissionChallenge._instance.Mission13MagneticNo;
             fillerText2.text = PlayerPrefs.GetInt("MissionMagneticPowerNo", 0).ToString() + "/" + MissionChallenge._instance.Mission13MagneticNo;
-            vv = 20;
+            claimIndex = 20;
         }
         if (milestoneNo == 14)
         {
@@ -212,7 +212,7 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
 
             filler2.fillAmount = (float)PlayerPrefs.GetInt("MissionMagneticPowerNo", 0) / MissionChallenge._instance.Mission14MagneticNo;
             fillerText2.text = PlayerPrefs.GetInt("MissionMagneticPowerNo", 0).ToString() + "/" + MissionChallenge._instance.Mission14MagneticNo;
-            vv = 22;
+            claimIndex = 22;
         }
 
         StartCoroutine(updateInfoText(milestoneNo));
@@ -233,21 +233,21 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
         UpdateMilestoneInfoText(milestoneNo);
         // Claim states: 0 means in progress, 2 means complete and claimable, 3 means already
         // claimed. Any other value leaves the buttons as Start set them.
-        if (data._databaseInstance.claimeBtnDetails[vv] == 0)
+        if (data._databaseInstance.claimeBtnDetails[claimIndex] == 0)
         {
             rewardBtn.GetComponent<Button>().interactable = false;
             claimedBtn.SetActive(false);
             missionCompleteImg.SetActive(false);
         }
 
-        if (data._databaseInstance.claimeBtnDetails[vv] == 2)
+        if (data._databaseInstance.claimeBtnDetails[claimIndex] == 2)
         {
             rewardBtn.SetActive(true);
             rewardBtn.GetComponent<Button>().interactable = true;
             claimedBtn.SetActive(false);
             missionCompleteImg.SetActive(true);
         }
-        if (data._databaseInstance.claimeBtnDetails[vv] == 3)
+        if (data._databaseInstance.claimeBtnDetails[claimIndex] == 3)
         {
             rewardBtn.GetComponent<Button>().interactable = false;
             claimedBtn.SetActive(true);
@@ -281,10 +281,10 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
         MileStone._instance.rankingSlider.fillAmount = rankingValue;
         PlayerPrefs.SetFloat("RankiFill", rankingValue);
 
-        // Updates the in-memory state and the database together. The database call takes vv + 1,
-        // so its numbering starts at 1.
-        data._databaseInstance.claimeBtnDetails[vv] = 3;
-        data._databaseInstance.changeClaimBtnValue(vv + 1, 3);
+        // Updates the in-memory state and the database together. The database call takes
+        // claimIndex + 1, so its numbering starts at 1.
+        data._databaseInstance.claimeBtnDetails[claimIndex] = 3;
+        data._databaseInstance.changeClaimBtnValue(claimIndex + 1, 3);
 
 
         DailyMission._instance.EarningMoneyTextObject.SetActive(true);
