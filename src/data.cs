@@ -97,8 +97,8 @@ public class data : MonoBehaviour
                 PlayerPrefs.SetInt("CurrentVersion", AppVersion);
 
                 //deleting older Database
-                System.IO.File.Delete(Application.persistentDataPath + "/db.db");
-                string newfilepath = Application.persistentDataPath + "/db.db";
+                System.IO.File.Delete(Application.persistentDataPath + "/" + DatabaseName);
+                string newfilepath = Application.persistentDataPath + "/" + DatabaseName;
                 // taking newr database from streaming to persistent
                 var loadDb = new WWW("jar:file://" + Application.dataPath + "!/assets/" + DatabaseName);
                 // wait to complete Read
