@@ -7,7 +7,6 @@
 //   quit       Application.Quit()
 using System;
 using System.Globalization;
-using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -34,8 +33,7 @@ public static class Program
     {
         // assets/db.db sits beside Host.exe (the app's base folder: a test runner's shadow copy of
         // Host.exe has no assets beside it).
-        string exeDir = AppDomain.CurrentDomain.BaseDirectory;
-        EngineHost.Start(dataDir, exeDir, version);
+        EngineHost.Start(dataDir, AppDomain.CurrentDomain.BaseDirectory, version);
         // Nothing in the game listens to the colour chooser; the host prints what it raises.
         EasyMobile.Demo.ColorChooser.colorSelected -= PrintColour;
         EasyMobile.Demo.ColorChooser.colorSelected += PrintColour;

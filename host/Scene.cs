@@ -165,7 +165,7 @@ public static class Scene
         {
             Image swatch = Img("Colour" + i, strip);
             swatch.color = snakeColors[i];
-            swatch.transform.localPosition = new Vector3(i * 200, 0, 0);
+            swatch.transform.localPosition = new Vector3(i * colours.imgSetSize, 0, 0);
         }
         Obj("ColorChooser", m).AddComponent<ColorChooser>().GetComponent<Image>().color = new Color(1f, 0.6f, 0.2f);
 
@@ -185,8 +185,8 @@ public static class Scene
         string[] powerKeys = { "MagnetPowerCount", "2xSpeedPowerNo", "2xScorePowerNo", "DPowerCount" };
         int[] goldPrices = { 100, 150, 200, 250 };
         int[] diamondPrices = { 0, 0, 1, 2 };
-        GameObject[] locks = new GameObject[4];
-        for (int i = 0; i < 4; i++)
+        GameObject[] locks = new GameObject[itemNames.Length];
+        for (int i = 0; i < itemNames.Length; i++)
         {
             GameObject itemObj = Img("Shop" + itemNames[i], sp).gameObject;
             Shop item = itemObj.AddComponent<Shop>();
@@ -214,7 +214,7 @@ public static class Scene
         GameObject questContent = Obj("QuestContent", qp);
         milestoneClaimBtn[] cards = new milestoneClaimBtn[14];
         GameObject[] questClaims = new GameObject[14];
-        for (int i = 0; i < 14; i++)
+        for (int i = 0; i < cards.Length; i++)
         {
             string n = (i + 1).ToString();
             GameObject cardObj = Img("QuestCard" + n, questContent.transform).gameObject;

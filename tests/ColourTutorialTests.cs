@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,7 +7,7 @@ public class ColourTutorialTests : GameTest
 {
     static float StripX => GameObject.Find("ColourStrip").transform.localPosition.x;
 
-    // Job 12: Next and Back slide the colour strip and save the colour at once, the buttons stop
+    // Next and Back slide the colour strip and save the colour at once, the buttons stop
     // at the ends, the saved colour is restored at launch, and the snake and its food take it.
     [Fact]
     public void NextAndBackChooseTheSnakesColour()
@@ -41,7 +40,7 @@ public class ColourTutorialTests : GameTest
         Assert.Equal(chosen, food.GetComponent<SpriteRenderer>().color);
     }
 
-    // Job 13: the first run hides the quest list behind a swipe hint and locks the quest screen
+    // The first run hides the quest list behind a swipe hint and locks the quest screen
     // until the list is swiped; its start button ends the step (ClickTut "1") and opens the shop.
     [Fact]
     public void FirstRunLeadsThroughTheQuestScreen()
@@ -65,7 +64,7 @@ public class ColourTutorialTests : GameTest
         Assert.True(Active("ShopPopup"));
     }
 
-    // Job 13: at rank 1 the shop shows the new power with a hand and holds its start button until
+    // At rank 1 the shop shows the new power with a hand and holds its start button until
     // a power is tapped; the run then explains the power gauges, whose OK ends the step ("2").
     [Fact]
     public void AtRankOneTheShopStepLeadsToThePowers()

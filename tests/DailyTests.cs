@@ -29,7 +29,7 @@ public class DailyTests : GameTest
         });
     }
 
-    // Job 10: take today's score challenge, reach it in a run, and claim 50 gold for it once; the
+    // Take today's score challenge, reach it in a run, and claim 50 gold for it once; the
     // badge counts the mission while it waits to be claimed.
     [Fact]
     public void TakeCompleteAndClaimADailyMission()
@@ -75,7 +75,7 @@ public class DailyTests : GameTest
         Assert.Equal(60, PlayerPrefs.GetInt("TotalGold"));
     }
 
-    // Job 10: the first launch picks two different missions from the rank's pool (rank 0: 2 to 4
+    // The first launch picks two different missions from the rank's pool (rank 0: 2 to 4
     // drawn, a repeat moved up by one), shows them in the menu and the pause panel, and opens
     // both take-challenge latches.
     [Fact]
@@ -102,7 +102,7 @@ public class DailyTests : GameTest
         Assert.True(Active("TakeChallenge2"));
     }
 
-    // Job 10: on a new day yesterday's missions, progress and claims are cleared and two new
+    // On a new day yesterday's missions, progress and claims are cleared and two new
     // missions are picked, from the whole pool at a rank past the last power milestone.
     [Fact]
     public void ANewDayResetsTheMissions()
@@ -166,7 +166,7 @@ public class DailyTests : GameTest
         Assert.Equal("1", TextOf("DailyMissionBadgeCount"));
     }
 
-    // Job 11: the daily bonus popup opens at launch with its badge, ready to claim; the claim
+    // The daily bonus popup opens at launch with its badge, ready to claim; the claim
     // hides the badge and the button and saves the claim time; the menu button opens it again.
     [Fact]
     public void DailyBonusPopupAndClaim()

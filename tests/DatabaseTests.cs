@@ -5,7 +5,7 @@ using Mono.Data.Sqlite;
 using UnityEngine;
 using Xunit;
 
-// Job 18 and the rules of data.cs: the quest database copied into the data folder, kept across
+// The rules of data.cs: the quest database copied into the data folder, kept across
 // launches of one version, upgraded (progress carried) on a new version, read by rank.
 public class DatabaseTests : GameTest
 {
@@ -66,7 +66,7 @@ public class DatabaseTests : GameTest
         Assert.Contains("Database written", Output);
         Assert.Equal(24L, Scalar(DataDir, "SELECT count(*) FROM MissionDetails"));
         Assert.Equal(25, Mission2Score);
-        Assert.False(GameObject.Find("QuestBadge") != null);
+        Assert.Null(GameObject.Find("QuestBadge"));
 
         Do("quit");
         Sql(DataDir, "UPDATE MissionDetails SET claimBtn = 2, data1 = 30 WHERE id = 3");

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,7 +8,7 @@ public class QuestTests : GameTest
     // checkComplete and claimBtn of row id, as two digits.
     long Row(int id) => DatabaseTests.Scalar(DataDir, "SELECT checkComplete * 10 + claimBtn FROM MissionDetails WHERE id = ?", id);
 
-    // Job 9: the quest screen reads the rank's goals (column data1 at rank 0) and shows a card
+    // The quest screen reads the rank's goals (column data1 at rank 0) and shows a card
     // for each quest that has one, with its saved progress; nothing is claimable yet.
     [Fact]
     public void CardsShowTheRanksGoalsAndProgress()
@@ -65,7 +64,7 @@ public class QuestTests : GameTest
         Assert.Equal("0/7", TextOf("Quest7Progress2"));
     }
 
-    // Job 9: a quest completes in play: the banner, the database row marked complete and
+    // A quest completes in play: the banner, the database row marked complete and
     // claimable, and the quest badge counting it back on the menu. Play time counts only in a run.
     [Fact]
     public void QuestCompletesInPlayAndTheBadgeCountsIt()
@@ -89,7 +88,7 @@ public class QuestTests : GameTest
         Assert.Equal("1", TextOf("QuestBadgeCount"));
     }
 
-    // Job 9: claiming a completed quest gives the card's 60 gold, shown as earned, and its share of
+    // Claiming a completed quest gives the card's 60 gold, shown as earned, and its share of
     // the rank bar, once.
     [Fact]
     public void ClaimingGivesGoldAndFillsTheRankBar()
@@ -117,7 +116,7 @@ public class QuestTests : GameTest
         Assert.False(Active("EarningMoney"));
     }
 
-    // Job 9: a claim that fills the rank bar raises the rank, reports it to the leaderboard,
+    // A claim that fills the rank bar raises the rank, reports it to the leaderboard,
     // unlocks the rank achievements up to it and starts every quest over on the next column.
     [Fact]
     public void FillingTheRankBarRanksUpAndResetsProgress()

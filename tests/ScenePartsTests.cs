@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 17: the small scene parts (ColorChooser, CanvasButtonController, demo, tryToDestroy,
+// The small scene parts (ColorChooser, CanvasButtonController, demo, tryToDestroy,
 // DiamondMovingAnim, bgMovement, ClaimNotificationHandler).
 public class ScenePartsTests : GameTest
 {

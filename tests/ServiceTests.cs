@@ -3,7 +3,7 @@ using EasyMobile;
 using UnityEngine;
 using Xunit;
 
-// Job 14: the leaderboard and achievements buttons, and the scores the game service hands back
+// The leaderboard and achievements buttons, and the scores the game service hands back
 // at start (UIManager's two LoadLocalUserScore callbacks).
 public class ServiceTests : GameTest
 {

@@ -2,8 +2,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Job 15 (rate us, share the app, the other game's link, sharing a score) and job 16 (the ad
-// components: admobdemo, GoogleMobileAdsDemoScript, GoogleMobileAdsDemoHandler).
+// Rate us, share the app, the other game's link, sharing a score; and the ad components:
+// admobdemo, GoogleMobileAdsDemoScript, GoogleMobileAdsDemoHandler.
 public class ShareAdTests : GameTest
 {
     static string StoreLink(string id) => "https://play.google.com/store/apps/details?id=" + id + "&hl=en";

@@ -1,11 +1,10 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class ShopTests : GameTest
 {
 
-    // Job 8: an item spends its gold and diamond prices and adds one to its power; when either
+    // An item spends its gold and diamond prices and adds one to its power; when either
     // currency falls short the not-enough-money popup opens and nothing is spent.
     [Fact]
     public void BuyingSpendsBothCurrenciesOrShowsNotEnoughMoney()
@@ -44,7 +43,7 @@ public class ShopTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("2xSpeedPowerNo"));
     }
 
-    // Job 8: an item's lock opens once the saved rank reaches the item's unlock rank.
+    // An item's lock opens once the saved rank reaches the item's unlock rank.
     [Fact]
     public void ItemsAboveTheRankStayLocked()
     {
