@@ -154,7 +154,7 @@ public class FoodManager : MonoBehaviour
                 }
                 else
                 {
-                    // The integer Range excludes 4, so Classic only rolls nothing, magnet, 2x
+                    // The integer Range excludes 4, so Endless only rolls nothing, magnet, 2x
                     // speed or 2x score.
                     powerNo = UnityEngine.Random.Range(0, 4);
                 }

@@ -129,7 +129,7 @@ public class HitBoxBehavior : MonoBehaviour {
 				// runs with this object and its fields intact.
 				Destroy (gameObject);
 				if (GameController._instance.gameType == GameController.GameType.Arcade) {
-					// Mission mode: if either 2x pref is 1, the power rules below replace the
+					// Arcade mode: if either 2x pref is 1, the power rules below replace the
 					// normal tiered scoring. The boxLife and count bookkeeping is skipped in this
 					// case.
 					if (PlayerPrefs.GetInt ("2xSpeedPowerCount", 0) == 1 || PlayerPrefs.GetInt ("2xScorePowerCount", 0) == 1) {
@@ -754,7 +754,7 @@ public class HitBoxBehavior : MonoBehaviour {
 				// not affected.
 				Destroy (collision.transform.gameObject);
 			}
-			// Power pickups increment a per-mode saved count: the plain key in Mission, "_Endless"
+			// Power pickups increment a per-mode saved count: the plain key in Arcade, "_Endless"
 			// otherwise.
 			if (collision.transform.tag == "Dpower" && this.transform == SM.BodyParts [0]) {
 				if (GameController._instance.gameType == GameController.GameType.Arcade) {
@@ -763,7 +763,7 @@ public class HitBoxBehavior : MonoBehaviour {
 
 					PlayerPrefs.SetInt ("DPowerCount_Endless", PlayerPrefs.GetInt ("DPowerCount_Endless", 0) + 1);
 				}
-				// Mission-specific counters increase only in Mission mode and only while the
+				// Mission-specific counters increase only in Arcade mode and only while the
 				// matching DailyMission flag is set.
 				if (GameController._instance.gameType == GameController.GameType.Arcade && DailyMission._instance.isMission8Activate) {
 					PlayerPrefs.SetInt ("Bombmission", PlayerPrefs.GetInt ("Bombmission", 0) + 1);

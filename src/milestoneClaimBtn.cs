@@ -368,8 +368,8 @@ public class milestoneClaimBtn : MonoBehaviour, IPointerClickHandler
         PlayerPrefs.SetInt("DestoyBoxNo", 0);
         PlayerPrefs.SetInt("Diamond", 0);
         MileStone._instance.timer = 0;
-        // This writes this card's own timer field, which is never assigned in the shown code, not
-        // the MileStone timer zeroed on the line above.
+        // This writes this card's own timer field, which is never assigned, not the MileStone
+        // timer zeroed on the line above.
         PlayerPrefs.SetFloat("playtime", timer);
         PlayerPrefs.SetInt("MissionBombPowerNo", 0);
         PlayerPrefs.SetInt("MissionMagneticPowerNo", 0);
