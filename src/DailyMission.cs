@@ -845,8 +845,8 @@ public class DailyMission : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Refreshes slot no's texts and bars for mission missionNo from the fields loaded in Start, without
-	/// drawing new targets. Both menus are updated.
+	/// Refreshes slot no's texts and bars for mission missionNo from the fields loaded in Start,
+	/// without drawing new targets. Both menus are updated.
 	/// </summary>
 	void infoPrint(int missionNo, int no  ) {
 
